@@ -25,17 +25,17 @@ namespace Atsc3Config
 			PacketLength = packetLength;
 		}
 
-		public virtual TPlpSource MyClone()
+		public override TPlpSource MyClone()
 		{
 			return new TPlpInPrbs(PlpBitrate, PacketLength);
 		}
 
-		public virtual void DetermineLmtPars(ref List<TLmtMulticast> Multicasts)
+		public override void DetermineLmtPars(ref List<TLmtMulticast> Multicasts)
 		{
 			Multicasts = new List<TLmtMulticast>(0);
 		}
 
-		public virtual bool Equals(TPlpSource config)
+		public override bool Equals(TPlpSource config)
 		{
 			TPlpInPrbs castConfig;
 
@@ -55,6 +55,23 @@ namespace Atsc3Config
 				return false;
 
 			return true;
+		}
+
+		public override ModulationParametersAtsc3SubframePlpSource ToXmlParams()
+		{
+			ModulationParametersAtsc3SubframePlpSourcePrbs extPrbs = new ModulationParametersAtsc3SubframePlpSourcePrbs();
+			extPrbs.rate = PlpBitrate;
+			extPrbs.packetlength = PacketLength;
+			ModulationParametersAtsc3SubframePlpSource extSrc = new ModulationParametersAtsc3SubframePlpSource();
+			extSrc.Item = extPrbs;
+			return extSrc;
+		}
+
+		public override void FromXmlParams(ModulationParametersAtsc3SubframePlpSource extSrc)
+		{
+			ModulationParametersAtsc3SubframePlpSourcePrbs extPrbs = (ModulationParametersAtsc3SubframePlpSourcePrbs)extSrc.Item;
+			PlpBitrate = extPrbs.rate;
+			PacketLength = extPrbs.packetlength;
 		}
 
 		public TPlpInPrbs op_Assign(TPlpInPrbs prbs)
@@ -87,14 +104,14 @@ namespace Atsc3Config
 			IpFilter = new List<TIpAddress>(0);
 		}
 
-		public virtual TPlpSource MyClone()
+		public override TPlpSource MyClone()
 		{
 			TPlpInPcapFile plpCap = new TPlpInPcapFile();
 			plpCap.op_Assign(this);
 			return (TPlpSource)plpCap;
 		}
 
-		public virtual bool Equals(TPlpSource config)
+		public override bool Equals(TPlpSource config)
 		{
 			int i;
 			TPlpInPcapFile castConfig;
@@ -126,7 +143,7 @@ namespace Atsc3Config
 		/// failure to read is swallowed, so the caller receives whatever flows were added before
 		/// the error, which may be none.
 		/// </summary>
-		public virtual void DetermineLmtPars(ref List<TLmtMulticast> Multicasts)
+		public override void DetermineLmtPars(ref List<TLmtMulticast> Multicasts)
 		{
 			int idx;
 			TLmtMulticast multicast;
@@ -171,6 +188,26 @@ namespace Atsc3Config
 			}
 		}
 
+		public override ModulationParametersAtsc3SubframePlpSource ToXmlParams()
+		{
+			ModulationParametersAtsc3SubframePlpSourcePcapFile extFile = new ModulationParametersAtsc3SubframePlpSourcePcapFile();
+			extFile.filename = Filename;
+			for (int i = 0; i < IpFilter.Count; i++)
+				extFile.IpFilter.Add(IpFilter[i].ToXmlParams());
+			ModulationParametersAtsc3SubframePlpSource extSrc = new ModulationParametersAtsc3SubframePlpSource();
+			extSrc.Item = extFile;
+			return extSrc;
+		}
+
+		public override void FromXmlParams(ModulationParametersAtsc3SubframePlpSource extSrc)
+		{
+			ModulationParametersAtsc3SubframePlpSourcePcapFile extFile = (ModulationParametersAtsc3SubframePlpSourcePcapFile)extSrc.Item;
+			Filename = extFile.filename != null ? extFile.filename : "";
+			IpFilter = new List<TIpAddress>(extFile.IpFilter.Count);
+			for (int i = 0; i < extFile.IpFilter.Count; i++)
+				IpFilter.Add(IpFromXml(extFile.IpFilter[i]));
+		}
+
 		public TPlpInPcapFile op_Assign(TPlpInPcapFile pcapFile)
 		{
 			int i;
@@ -210,14 +247,14 @@ namespace Atsc3Config
 			m_IpInpAdapter = null;
 		}
 
-		public virtual TPlpSource MyClone()
+		public override TPlpSource MyClone()
 		{
 			TPlpInAlpIp plpAlpIp = new TPlpInAlpIp();
 			plpAlpIp.op_Assign(this);
 			return (TPlpSource)plpAlpIp;
 		}
 
-		public virtual bool Equals(TPlpSource config)
+		public override bool Equals(TPlpSource config)
 		{
 			TPlpInAlpIp castConfig;
 			if (config.GetType() != typeof(TPlpInAlpIp))
@@ -250,9 +287,24 @@ namespace Atsc3Config
 			return true;
 		}
 
-		public virtual void DetermineLmtPars(ref List<TLmtMulticast> Multicasts)
+		public override void DetermineLmtPars(ref List<TLmtMulticast> Multicasts)
 		{
 			Multicasts = new List<TLmtMulticast>(0);
+		}
+
+		public override ModulationParametersAtsc3SubframePlpSource ToXmlParams()
+		{
+			ModulationParametersAtsc3SubframePlpSource extSrc = new ModulationParametersAtsc3SubframePlpSource();
+			// The address element marks the source kind, so it is written also when unset.
+			extSrc.Item = (m_Ip != null ? m_Ip : new TIpAddress()).ToXmlParams();
+			extSrc._IpInpAdapter = IpToXml(m_IpInpAdapter);
+			return extSrc;
+		}
+
+		public override void FromXmlParams(ModulationParametersAtsc3SubframePlpSource extSrc)
+		{
+			m_Ip = IpFromXml((tIpAddress)extSrc.Item);
+			m_IpInpAdapter = IpFromXml(extSrc._IpInpAdapter);
 		}
 
 		public TPlpInAlpIp op_Assign(TPlpInAlpIp ip)
@@ -299,14 +351,14 @@ namespace Atsc3Config
 			m_IpInpAdapter = null;
 		}
 
-		public virtual TPlpSource MyClone()
+		public override TPlpSource MyClone()
 		{
 			TPlpInIp plpIp = new TPlpInIp();
 			plpIp.op_Assign(this);
 			return (TPlpSource)plpIp;
 		}
 
-		public virtual bool Equals(TPlpSource config)
+		public override bool Equals(TPlpSource config)
 		{
 			int i;
 
@@ -355,7 +407,7 @@ namespace Atsc3Config
 			return true;
 		}
 
-		public virtual void DetermineLmtPars(ref List<TLmtMulticast> Multicasts)
+		public override void DetermineLmtPars(ref List<TLmtMulticast> Multicasts)
 		{
 			Multicasts = new List<TLmtMulticast>(0);
 
@@ -379,6 +431,28 @@ namespace Atsc3Config
 
 				}
 			}
+		}
+
+		public override ModulationParametersAtsc3SubframePlpSource ToXmlParams()
+		{
+			ModulationParametersAtsc3SubframePlpSourceIP extIp = new ModulationParametersAtsc3SubframePlpSourceIP();
+			for (int i = 0; i < m_IpDests.Count; i++)
+				extIp.IpDest.Add(m_IpDests[i].ToXmlParams());
+			extIp._IpNewSrc = IpToXml(m_IpNewSrc);
+			ModulationParametersAtsc3SubframePlpSource extSrc = new ModulationParametersAtsc3SubframePlpSource();
+			extSrc.Item = extIp;
+			extSrc._IpInpAdapter = IpToXml(m_IpInpAdapter);
+			return extSrc;
+		}
+
+		public override void FromXmlParams(ModulationParametersAtsc3SubframePlpSource extSrc)
+		{
+			ModulationParametersAtsc3SubframePlpSourceIP extIp = (ModulationParametersAtsc3SubframePlpSourceIP)extSrc.Item;
+			m_IpDests = new List<TIpAddress>(extIp.IpDest.Count);
+			for (int i = 0; i < extIp.IpDest.Count; i++)
+				m_IpDests.Add(IpFromXml(extIp.IpDest[i]));
+			m_IpNewSrc = IpFromXml(extIp._IpNewSrc);
+			m_IpInpAdapter = IpFromXml(extSrc._IpInpAdapter);
 		}
 
 		public TPlpInIp op_Assign(TPlpInIp inIp)

@@ -35,10 +35,10 @@ namespace Atsc3Config
 			get { return m_NumFrames; }
 			set { m_NumFrames = value; }
 		}
-		/// <summary>
-		/// IqFormat has no setter, so it changes only through op_Assign or FromXmlParams.
-		/// </summary>
-		public tIqFormat IqFormat{ get { return m_IqFormat; } }
+		public tIqFormat IqFormat{
+			get { return m_IqFormat; }
+			set { m_IqFormat = value; }
+		}
 		public int[] TestPoints{
 			get { return m_TestPoints; }
 			set { m_TestPoints = value; }
@@ -80,6 +80,8 @@ namespace Atsc3Config
 		/// </summary>
 		public bool IsRfOut{ get { return m_IqFormat == tIqFormat.IQ_OUTPUT_RF; } }
 		public bool IsAsiOut{ get { return m_IqFormat == tIqFormat.IQ_OUTPUT_ASI_188; } }
+		// Output to a modulator card (RF or ASI) rather than to files.
+		public bool IsHwOut{ get { return IsRfOut || IsAsiOut; } }
 
 		public bool Equals(TOutputPars config)
 		{

@@ -12,7 +12,6 @@ namespace Atsc3Config {
     using System.Xml.Serialization;
     using System.Collections;
     using System.Xml.Schema;
-    using Peldevio.AtscTool.Common;
     
     
     /// <remarks/>
@@ -1125,6 +1124,522 @@ namespace Atsc3Config {
             public virtual ModulationParametersAtsc3SubframePlp Current
             {
                 get { return ((ModulationParametersAtsc3SubframePlp)(_enumerator.Current)); }
+            }
+
+            object System.Collections.IEnumerator.Current
+            {
+                get { return Current; }
+            }
+
+            /// <remarks/>
+            public virtual void Reset()
+            {
+                _enumerator.Reset();
+            }
+
+            /// <remarks/>
+            public virtual bool MoveNext()
+            {
+                return _enumerator.MoveNext();
+            }
+        }
+    }
+    /// <remarks/>
+    public class tIpAddressCollection : CollectionBase
+    {
+        /// <remarks/>
+        public virtual tIpAddress this[int index]
+        {
+            get { return ((tIpAddress)(List[index])); }
+            set { List[index] = value; }
+        }
+
+        /// <remarks/>
+        public static tIpAddress[] ToArray(tIpAddressCollection tIpAddressCollection)
+        {
+            if ((tIpAddressCollection == null))
+            {
+                return null;
+            }
+            return ((tIpAddress[])(tIpAddressCollection.InnerList.ToArray(typeof(tIpAddress))));
+        }
+
+        /// <remarks/>
+        public static tIpAddressCollection FromArray(tIpAddress[] Array)
+        {
+            tIpAddressCollection _c = new tIpAddressCollection();
+            if ((Array == null))
+            {
+                return _c;
+            }
+            for (int _a = 0; (_a < Array.GetLength(0)); _a = (_a + 1))
+            {
+                _c.Add(Array[_a]);
+            }
+            return _c;
+        }
+
+        /// <remarks/>
+        public virtual int Add(tIpAddress tIpAddress)
+        {
+            return List.Add(tIpAddress);
+        }
+
+        /// <remarks/>
+        public virtual void AddRange(tIpAddressCollection tIpAddressCollection)
+        {
+            System.Collections.IEnumerator _a = tIpAddressCollection.GetEnumerator();
+            while (_a.MoveNext())
+            {
+                tIpAddress _b = ((tIpAddress)(_a.Current));
+                List.Add(_b);
+            }
+        }
+
+        /// <remarks/>
+        public virtual bool Contains(tIpAddress tIpAddress)
+        {
+            return List.Contains(tIpAddress);
+        }
+
+        /// <remarks/>
+        public virtual void Remove(tIpAddress tIpAddress)
+        {
+            List.Remove(tIpAddress);
+        }
+
+        /// <remarks/>
+        public virtual void Insert(int index, tIpAddress tIpAddress)
+        {
+            List.Insert(index, tIpAddress);
+        }
+
+        /// <remarks/>
+        public virtual int IndexOf(tIpAddress tIpAddress)
+        {
+            return List.IndexOf(tIpAddress);
+        }
+
+        /// <remarks/>
+        public virtual tIpAddressCollection.Enumerator GetEnumerator()
+        {
+            return new tIpAddressCollection.Enumerator(this);
+        }
+
+        /// <remarks/>
+        public virtual string Xml
+        {
+            get { return Serializer.ToXml(this, this.GetType()); }
+        }
+
+
+        /// <remarks/>
+        public static tIpAddressCollection FromXml(string Xml)
+        {
+            return ((tIpAddressCollection)(Serializer.FromXml(Xml, typeof(tIpAddressCollection))));
+        }
+
+        /// <remarks/>
+        public class Enumerator : System.Collections.IEnumerator
+        {
+            private System.Collections.IEnumerator _enumerator;
+
+            public Enumerator(tIpAddressCollection Collection)
+            {
+                _enumerator = ((System.Collections.CollectionBase)(Collection)).GetEnumerator();
+            }
+
+            /// <remarks/>
+            public virtual tIpAddress Current
+            {
+                get { return ((tIpAddress)(_enumerator.Current)); }
+            }
+
+            object System.Collections.IEnumerator.Current
+            {
+                get { return Current; }
+            }
+
+            /// <remarks/>
+            public virtual void Reset()
+            {
+                _enumerator.Reset();
+            }
+
+            /// <remarks/>
+            public virtual bool MoveNext()
+            {
+                return _enumerator.MoveNext();
+            }
+        }
+    }
+    /// <remarks/>
+    public class tPolarCollection : CollectionBase
+    {
+        /// <remarks/>
+        public virtual tPolar this[int index]
+        {
+            get { return ((tPolar)(List[index])); }
+            set { List[index] = value; }
+        }
+
+        /// <remarks/>
+        public static tPolar[] ToArray(tPolarCollection tPolarCollection)
+        {
+            if ((tPolarCollection == null))
+            {
+                return null;
+            }
+            return ((tPolar[])(tPolarCollection.InnerList.ToArray(typeof(tPolar))));
+        }
+
+        /// <remarks/>
+        public static tPolarCollection FromArray(tPolar[] Array)
+        {
+            tPolarCollection _c = new tPolarCollection();
+            if ((Array == null))
+            {
+                return _c;
+            }
+            for (int _a = 0; (_a < Array.GetLength(0)); _a = (_a + 1))
+            {
+                _c.Add(Array[_a]);
+            }
+            return _c;
+        }
+
+        /// <remarks/>
+        public virtual int Add(tPolar tPolar)
+        {
+            return List.Add(tPolar);
+        }
+
+        /// <remarks/>
+        public virtual void AddRange(tPolarCollection tPolarCollection)
+        {
+            System.Collections.IEnumerator _a = tPolarCollection.GetEnumerator();
+            while (_a.MoveNext())
+            {
+                tPolar _b = ((tPolar)(_a.Current));
+                List.Add(_b);
+            }
+        }
+
+        /// <remarks/>
+        public virtual bool Contains(tPolar tPolar)
+        {
+            return List.Contains(tPolar);
+        }
+
+        /// <remarks/>
+        public virtual void Remove(tPolar tPolar)
+        {
+            List.Remove(tPolar);
+        }
+
+        /// <remarks/>
+        public virtual void Insert(int index, tPolar tPolar)
+        {
+            List.Insert(index, tPolar);
+        }
+
+        /// <remarks/>
+        public virtual int IndexOf(tPolar tPolar)
+        {
+            return List.IndexOf(tPolar);
+        }
+
+        /// <remarks/>
+        public virtual tPolarCollection.Enumerator GetEnumerator()
+        {
+            return new tPolarCollection.Enumerator(this);
+        }
+
+        /// <remarks/>
+        public virtual string Xml
+        {
+            get { return Serializer.ToXml(this, this.GetType()); }
+        }
+
+
+        /// <remarks/>
+        public static tPolarCollection FromXml(string Xml)
+        {
+            return ((tPolarCollection)(Serializer.FromXml(Xml, typeof(tPolarCollection))));
+        }
+
+        /// <remarks/>
+        public class Enumerator : System.Collections.IEnumerator
+        {
+            private System.Collections.IEnumerator _enumerator;
+
+            public Enumerator(tPolarCollection Collection)
+            {
+                _enumerator = ((System.Collections.CollectionBase)(Collection)).GetEnumerator();
+            }
+
+            /// <remarks/>
+            public virtual tPolar Current
+            {
+                get { return ((tPolar)(_enumerator.Current)); }
+            }
+
+            object System.Collections.IEnumerator.Current
+            {
+                get { return Current; }
+            }
+
+            /// <remarks/>
+            public virtual void Reset()
+            {
+                _enumerator.Reset();
+            }
+
+            /// <remarks/>
+            public virtual bool MoveNext()
+            {
+                return _enumerator.MoveNext();
+            }
+        }
+    }
+    /// <remarks/>
+    public class ModulationParametersIqOutputTestPointCollection : CollectionBase
+    {
+        /// <remarks/>
+        public virtual ModulationParametersIqOutputTestPoint this[int index]
+        {
+            get { return ((ModulationParametersIqOutputTestPoint)(List[index])); }
+            set { List[index] = value; }
+        }
+
+        /// <remarks/>
+        public static ModulationParametersIqOutputTestPoint[] ToArray(ModulationParametersIqOutputTestPointCollection ModulationParametersIqOutputTestPointCollection)
+        {
+            if ((ModulationParametersIqOutputTestPointCollection == null))
+            {
+                return null;
+            }
+            return ((ModulationParametersIqOutputTestPoint[])(ModulationParametersIqOutputTestPointCollection.InnerList.ToArray(typeof(ModulationParametersIqOutputTestPoint))));
+        }
+
+        /// <remarks/>
+        public static ModulationParametersIqOutputTestPointCollection FromArray(ModulationParametersIqOutputTestPoint[] Array)
+        {
+            ModulationParametersIqOutputTestPointCollection _c = new ModulationParametersIqOutputTestPointCollection();
+            if ((Array == null))
+            {
+                return _c;
+            }
+            for (int _a = 0; (_a < Array.GetLength(0)); _a = (_a + 1))
+            {
+                _c.Add(Array[_a]);
+            }
+            return _c;
+        }
+
+        /// <remarks/>
+        public virtual int Add(ModulationParametersIqOutputTestPoint ModulationParametersIqOutputTestPoint)
+        {
+            return List.Add(ModulationParametersIqOutputTestPoint);
+        }
+
+        /// <remarks/>
+        public virtual void AddRange(ModulationParametersIqOutputTestPointCollection ModulationParametersIqOutputTestPointCollection)
+        {
+            System.Collections.IEnumerator _a = ModulationParametersIqOutputTestPointCollection.GetEnumerator();
+            while (_a.MoveNext())
+            {
+                ModulationParametersIqOutputTestPoint _b = ((ModulationParametersIqOutputTestPoint)(_a.Current));
+                List.Add(_b);
+            }
+        }
+
+        /// <remarks/>
+        public virtual bool Contains(ModulationParametersIqOutputTestPoint ModulationParametersIqOutputTestPoint)
+        {
+            return List.Contains(ModulationParametersIqOutputTestPoint);
+        }
+
+        /// <remarks/>
+        public virtual void Remove(ModulationParametersIqOutputTestPoint ModulationParametersIqOutputTestPoint)
+        {
+            List.Remove(ModulationParametersIqOutputTestPoint);
+        }
+
+        /// <remarks/>
+        public virtual void Insert(int index, ModulationParametersIqOutputTestPoint ModulationParametersIqOutputTestPoint)
+        {
+            List.Insert(index, ModulationParametersIqOutputTestPoint);
+        }
+
+        /// <remarks/>
+        public virtual int IndexOf(ModulationParametersIqOutputTestPoint ModulationParametersIqOutputTestPoint)
+        {
+            return List.IndexOf(ModulationParametersIqOutputTestPoint);
+        }
+
+        /// <remarks/>
+        public virtual ModulationParametersIqOutputTestPointCollection.Enumerator GetEnumerator()
+        {
+            return new ModulationParametersIqOutputTestPointCollection.Enumerator(this);
+        }
+
+        /// <remarks/>
+        public virtual string Xml
+        {
+            get { return Serializer.ToXml(this, this.GetType()); }
+        }
+
+
+        /// <remarks/>
+        public static ModulationParametersIqOutputTestPointCollection FromXml(string Xml)
+        {
+            return ((ModulationParametersIqOutputTestPointCollection)(Serializer.FromXml(Xml, typeof(ModulationParametersIqOutputTestPointCollection))));
+        }
+
+        /// <remarks/>
+        public class Enumerator : System.Collections.IEnumerator
+        {
+            private System.Collections.IEnumerator _enumerator;
+
+            public Enumerator(ModulationParametersIqOutputTestPointCollection Collection)
+            {
+                _enumerator = ((System.Collections.CollectionBase)(Collection)).GetEnumerator();
+            }
+
+            /// <remarks/>
+            public virtual ModulationParametersIqOutputTestPoint Current
+            {
+                get { return ((ModulationParametersIqOutputTestPoint)(_enumerator.Current)); }
+            }
+
+            object System.Collections.IEnumerator.Current
+            {
+                get { return Current; }
+            }
+
+            /// <remarks/>
+            public virtual void Reset()
+            {
+                _enumerator.Reset();
+            }
+
+            /// <remarks/>
+            public virtual bool MoveNext()
+            {
+                return _enumerator.MoveNext();
+            }
+        }
+    }
+    /// <remarks/>
+    public class ModulationParametersChannelModellingTxmitPathCollection : CollectionBase
+    {
+        /// <remarks/>
+        public virtual ModulationParametersChannelModellingTxmitPath this[int index]
+        {
+            get { return ((ModulationParametersChannelModellingTxmitPath)(List[index])); }
+            set { List[index] = value; }
+        }
+
+        /// <remarks/>
+        public static ModulationParametersChannelModellingTxmitPath[] ToArray(ModulationParametersChannelModellingTxmitPathCollection ModulationParametersChannelModellingTxmitPathCollection)
+        {
+            if ((ModulationParametersChannelModellingTxmitPathCollection == null))
+            {
+                return null;
+            }
+            return ((ModulationParametersChannelModellingTxmitPath[])(ModulationParametersChannelModellingTxmitPathCollection.InnerList.ToArray(typeof(ModulationParametersChannelModellingTxmitPath))));
+        }
+
+        /// <remarks/>
+        public static ModulationParametersChannelModellingTxmitPathCollection FromArray(ModulationParametersChannelModellingTxmitPath[] Array)
+        {
+            ModulationParametersChannelModellingTxmitPathCollection _c = new ModulationParametersChannelModellingTxmitPathCollection();
+            if ((Array == null))
+            {
+                return _c;
+            }
+            for (int _a = 0; (_a < Array.GetLength(0)); _a = (_a + 1))
+            {
+                _c.Add(Array[_a]);
+            }
+            return _c;
+        }
+
+        /// <remarks/>
+        public virtual int Add(ModulationParametersChannelModellingTxmitPath ModulationParametersChannelModellingTxmitPath)
+        {
+            return List.Add(ModulationParametersChannelModellingTxmitPath);
+        }
+
+        /// <remarks/>
+        public virtual void AddRange(ModulationParametersChannelModellingTxmitPathCollection ModulationParametersChannelModellingTxmitPathCollection)
+        {
+            System.Collections.IEnumerator _a = ModulationParametersChannelModellingTxmitPathCollection.GetEnumerator();
+            while (_a.MoveNext())
+            {
+                ModulationParametersChannelModellingTxmitPath _b = ((ModulationParametersChannelModellingTxmitPath)(_a.Current));
+                List.Add(_b);
+            }
+        }
+
+        /// <remarks/>
+        public virtual bool Contains(ModulationParametersChannelModellingTxmitPath ModulationParametersChannelModellingTxmitPath)
+        {
+            return List.Contains(ModulationParametersChannelModellingTxmitPath);
+        }
+
+        /// <remarks/>
+        public virtual void Remove(ModulationParametersChannelModellingTxmitPath ModulationParametersChannelModellingTxmitPath)
+        {
+            List.Remove(ModulationParametersChannelModellingTxmitPath);
+        }
+
+        /// <remarks/>
+        public virtual void Insert(int index, ModulationParametersChannelModellingTxmitPath ModulationParametersChannelModellingTxmitPath)
+        {
+            List.Insert(index, ModulationParametersChannelModellingTxmitPath);
+        }
+
+        /// <remarks/>
+        public virtual int IndexOf(ModulationParametersChannelModellingTxmitPath ModulationParametersChannelModellingTxmitPath)
+        {
+            return List.IndexOf(ModulationParametersChannelModellingTxmitPath);
+        }
+
+        /// <remarks/>
+        public virtual ModulationParametersChannelModellingTxmitPathCollection.Enumerator GetEnumerator()
+        {
+            return new ModulationParametersChannelModellingTxmitPathCollection.Enumerator(this);
+        }
+
+        /// <remarks/>
+        public virtual string Xml
+        {
+            get { return Serializer.ToXml(this, this.GetType()); }
+        }
+
+
+        /// <remarks/>
+        public static ModulationParametersChannelModellingTxmitPathCollection FromXml(string Xml)
+        {
+            return ((ModulationParametersChannelModellingTxmitPathCollection)(Serializer.FromXml(Xml, typeof(ModulationParametersChannelModellingTxmitPathCollection))));
+        }
+
+        /// <remarks/>
+        public class Enumerator : System.Collections.IEnumerator
+        {
+            private System.Collections.IEnumerator _enumerator;
+
+            public Enumerator(ModulationParametersChannelModellingTxmitPathCollection Collection)
+            {
+                _enumerator = ((System.Collections.CollectionBase)(Collection)).GetEnumerator();
+            }
+
+            /// <remarks/>
+            public virtual ModulationParametersChannelModellingTxmitPath Current
+            {
+                get { return ((ModulationParametersChannelModellingTxmitPath)(_enumerator.Current)); }
             }
 
             object System.Collections.IEnumerator.Current

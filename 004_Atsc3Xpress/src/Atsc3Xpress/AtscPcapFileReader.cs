@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Atsc3Xpress
+namespace Atsc3Utils
 {
 	/// <summary>
 	/// Reads IP packets from a capture file.
