@@ -1,8 +1,9 @@
 namespace Atsc3Config
 {
 	/// <summary>
-	/// The settings of one PLP. A new PLP is a core-layer 64-QAM PLP fed with PRBS data; see
-	/// SetDefault. -1 in m_PlpSize and m_PlpStart means Auto.
+	/// The settings of one PLP. A new PLP is a core-layer 64-QAM PLP without time interleaving, fed
+	/// with PRBS data; the settings that do not apply to it hold the neutral values the grid reports
+	/// for them. -1 in m_PlpSize and m_PlpStart means Auto.
 	/// </summary>
 	public class TAtsc3PlpPars
 	{
@@ -56,17 +57,17 @@ namespace Atsc3Config
 			m_Layer = tPlpLayer.eCoreLayer;
 			m_LdmInjectLevel = 0;
 			m_PlpType = tPlpType.eNonDispersed;
-			m_NumSubslices = 1;
-			m_SubsliceInterval = 1;
+			m_NumSubslices = 0;
+			m_SubsliceInterval = 0;
 			m_TiMode = tTiMode.NONE;
-			m_CtiDepth = tCtiDepth.CTI_DEPTH_512;
+			m_CtiDepth = tCtiDepth.eNone;
 			m_TiExtInterleaving = false;
 			m_HtiInterSubframe = false;
-			m_HtiNumTiBlocks = 1;
-			m_HtiNumFecBlocksMax = 1;
+			m_HtiNumTiBlocks = 0;
+			m_HtiNumFecBlocksMax = 0;
 			m_HtiCellInterleaver = false;
 			m_CoreLayerPlpId = 0;
-			m_HtiNumFecBlocks = 1;
+			m_HtiNumFecBlocks = 0;
 			m_PlpSize = -1;
 			m_PlpStart = -1;
 			m_PlpMimo = false;

@@ -101,12 +101,38 @@ namespace Atsc3Controls
 
             this.Enabled = true;
         }
+
+        /// <summary>
+        /// Raises ValueChanged with a value the control is about to take. Returns true when a handler
+        /// accepted it; the control then keeps it, else it shows its old value again.
+        /// </summary>
+        protected bool RaiseValueChanged(object newValue)
+        {
+            ValueChangedEventArgs e = new ValueChangedEventArgs();
+            e.Value = newValue;
+            if (this.ValueChanged != null)
+                this.ValueChanged(this, e);
+            return e.Accepted;
+        }
     }
 	#endregion
 	
 	#region Helper
     public class Helper
     {
+        /// <summary>
+        /// Parses a whole number as the user types it (sign and group separators allowed). Returns
+        /// false, leaving value unchanged, when the text is no such number.
+        /// </summary>
+        public static bool TextToInt(string txt, ref int value)
+        {
+            int result;
+            if (!int.TryParse(txt, System.Globalization.NumberStyles.Integer | System.Globalization.NumberStyles.AllowThousands,
+                    System.Globalization.CultureInfo.CurrentCulture, out result))
+                return false;
+            value = result;
+            return true;
+        }
     }
 	#endregion
 }

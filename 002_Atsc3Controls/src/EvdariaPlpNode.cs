@@ -870,6 +870,75 @@ namespace Atsc3Controls
         }
 
         //-----------------------------------------------------------------------
+        private void OnPlpModulationChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_PlpParams.m_Modulation = (Gen.tPlpModulation)e.Value;
+            e.Accepted = true;
+            PlpParamsChanged?.Invoke(this, e);
+        }
+
+        //-----------------------------------------------------------------------
+        private void OnPlpCoderateChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_PlpParams.m_CodeRate = (Gen.tPlpCodeRate)e.Value;
+            e.Accepted = true;
+            PlpParamsChanged?.Invoke(this, e);
+        }
+
+        //-----------------------------------------------------------------------
+        private void OnPlpFecLengthChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_PlpParams.m_FecCodeLength = (Gen.tFecCodeLength)e.Value;
+            e.Accepted = true;
+            PlpParamsChanged?.Invoke(this, e);
+        }
+
+        //-----------------------------------------------------------------------
+        private void OnPlpFecOuterChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_PlpParams.m_FecOuterCode = (Gen.tFecOuterCode)e.Value;
+            e.Accepted = true;
+            PlpParamsChanged?.Invoke(this, e);
+        }
+
+        //-----------------------------------------------------------------------
+        // The TI mode decides which of the interleaver columns apply.
+        private void OnPlpTiModeChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_PlpParams.m_TiMode = (Gen.tTiMode)e.Value;
+            e.Accepted = true;
+            this.UpdateGuiItems(m_PlpParams);
+            PlpParamsChanged?.Invoke(this, e);
+        }
+
+        //-----------------------------------------------------------------------
+        private void OnPlpCtiDepthChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_PlpParams.m_CtiDepth = (Gen.tCtiDepth)e.Value;
+            e.Accepted = true;
+            PlpParamsChanged?.Invoke(this, e);
+        }
+
+        //-----------------------------------------------------------------------
+        private void OnPlpCorePlpIdChanged(object sender, ValueChangedEventArgs e)
+        {
+            int minCorePlpId = 0;
+            int maxCorePlpId = 63;
+            // The text cell delivers an int; "-" arrives as -1 and is rejected.
+            int value = (int)e.Value;
+            if ((value >= minCorePlpId) && (value <= maxCorePlpId))
+            {
+                m_PlpParams.m_CoreLayerPlpId = value;
+                e.Accepted = true;
+                PlpParamsChanged?.Invoke(this, e);
+            }
+            else
+            {
+                e.Accepted = false;
+            }
+        }
+
+        //-----------------------------------------------------------------------
         private void OnPlpLdmLevelChanged(object sender, ValueChangedEventArgs e)
         {
             int minLdmLevel = 0;

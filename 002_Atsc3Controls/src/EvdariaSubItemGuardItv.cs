@@ -19,7 +19,7 @@ namespace Atsc3Controls
                 // Labels and objs are matched by position; adding or reordering an option must
                 // change both arrays alike.
                 string[] strings = new string[] {
-                "1_192", "3_384", "3_512", "4_768", "5_1024", "6_1536",
+                "1_192", "2_384", "3_512", "4_768", "5_1024", "6_1536",
                 "7_2048", "8_2432", "9_3072", "10_3648", "11_4096", "12_4864" };
                 object[] objs = new object[] {
                 tGuardItv.Option1_192,  tGuardItv.Option3_384, tGuardItv.Option3_512,

@@ -260,6 +260,18 @@ namespace Atsc3Controls
             SubItemMisoTxIdx.Number = Subframe.m_MisoTxIndex;
             SubItemMisoTxIdxCh2.Number = Subframe.m_MisoTxIndexChan2;
             SubItemMimoMode.MimoMode = Subframe.m_MimoMode;
+            UpdateMisoSubItems(Subframe);
+
+            PlpsNode.SetPlpConfigs(Subframe.m_Plps);
+            PlpsNode.SetPlpMimoMode(Subframe.m_MimoMode);
+
+            // Stored last, after the sub-items and PLP node have been loaded from the same values.
+            m_SubframeParams.op_Assign(Subframe);
+        }
+
+        // The MISO cells follow the MISO setting, the number of transmitters and the MIMO mode.
+        private void UpdateMisoSubItems(TAtsc3SubframePars Subframe)
+        {
             bool bMiso = (Subframe.m_Miso != 0);
             bool bMimo = (Subframe.m_MimoMode != 0);
 
@@ -275,12 +287,6 @@ namespace Atsc3Controls
                 Subframe.m_MisoTxIndexChan2, 1, null, null, 55, "MISO transmitter index for MIMO channel 2");
             // The channel 2 index is editable only when both MISO and MIMO are on.
             SubItemMisoTxIdxCh2.Enabled = ((Subframe.m_Miso != 0) && (bMimo));
-
-            PlpsNode.SetPlpConfigs(Subframe.m_Plps);
-            PlpsNode.SetPlpMimoMode(Subframe.m_MimoMode);
-
-            // Stored last, after the sub-items and PLP node have been loaded from the same values.
-            m_SubframeParams.op_Assign(Subframe);
         }
 
         public void UpdateSubItems()
@@ -292,7 +298,7 @@ namespace Atsc3Controls
             const int lMinVal = 0;
             const int lMaxVal = 4;
 
-            Decimal lNewVal = e.Value;
+            Decimal lNewVal = (decimal)e.Value;
             // Must match the 0..4 range given to the sub-item at construction. On rejection the
             // stored value is kept and no change event is raised.
             if ((lNewVal >= lMinVal) && (lNewVal <= lMaxVal))
@@ -314,7 +320,7 @@ namespace Atsc3Controls
             const int lMinVal = 0;
             const int lMaxVal = 4;
 
-            Decimal lNewVal = e.Value;
+            Decimal lNewVal = (decimal)e.Value;
             // Must match the 0..4 range given to the sub-item at construction.
             if ((lNewVal >= lMinVal) && (lNewVal <= lMaxVal))
             {
@@ -334,7 +340,7 @@ namespace Atsc3Controls
             const int lMinVal = 1;
             const int lMaxVal = 2048;
 
-            Decimal lNewVal = e.Value;
+            Decimal lNewVal = (decimal)e.Value;
             // Must match the 1..2048 range given to the sub-item at construction.
             if ((lNewVal >= lMinVal) && (lNewVal <= lMaxVal))
             {
@@ -349,11 +355,64 @@ namespace Atsc3Controls
                 e.Accepted = false;
             }
         }
+        private void OnFftSizeChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_SubframeParams.m_FftSize = (tFftSize)e.Value;
+            e.Accepted = true;
+
+            if (SubframeParamsChanged != null)
+                SubframeParamsChanged(this, e);
+        }
+        private void OnGuardItvChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_SubframeParams.m_GuardInterval = (tGuardItv)e.Value;
+            e.Accepted = true;
+
+            if (SubframeParamsChanged != null)
+                SubframeParamsChanged(this, e);
+        }
+        private void OnPilotPatternChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_SubframeParams.m_PilotPattern = (tPilotPattern)e.Value;
+            e.Accepted = true;
+
+            if (SubframeParamsChanged != null)
+                SubframeParamsChanged(this, e);
+        }
+        private void OnMisoChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_SubframeParams.m_Miso = (tMiso)e.Value;
+            e.Accepted = true;
+            UpdateMisoSubItems(m_SubframeParams);
+
+            if (SubframeParamsChanged != null)
+                SubframeParamsChanged(this, e);
+        }
+        private void OnMisoNumTxChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_SubframeParams.m_MisoNumTx = (int)e.Value;
+            e.Accepted = true;
+            UpdateMisoSubItems(m_SubframeParams);
+
+            if (SubframeParamsChanged != null)
+                SubframeParamsChanged(this, e);
+        }
+        // The PLPs of the subframe follow its MIMO mode.
+        private void OnMimoModeChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_SubframeParams.m_MimoMode = (tMimoMode)e.Value;
+            e.Accepted = true;
+            UpdateMisoSubItems(m_SubframeParams);
+            PlpsNode.SetPlpMimoMode(m_SubframeParams.m_MimoMode);
+
+            if (SubframeParamsChanged != null)
+                SubframeParamsChanged(this, e);
+        }
         private void OnMisoTxIdxChanged( object sender, ValueChangedEventArgs e)
         {
             const int lMinVal = 0;
 
-            Decimal lNewVal = e.Value;
+            Decimal lNewVal = (decimal)e.Value;
             // The upper bound is exclusive and uses the current m_MisoNumTx, not the fixed 0..3
             // given at construction. With 2 transmitters only 0 and 1 are accepted, and with 0
             // transmitters nothing is.
@@ -374,7 +433,7 @@ namespace Atsc3Controls
         {
             const int lMinVal = 0;
 
-            Decimal lNewVal = e.Value;
+            Decimal lNewVal = (decimal)e.Value;
             // Same rule as the channel 1 index: 0 up to m_MisoNumTx - 1.
             if ((lNewVal >= lMinVal) && (lNewVal < (Decimal)m_SubframeParams.m_MisoNumTx))
             {

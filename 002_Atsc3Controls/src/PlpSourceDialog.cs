@@ -1966,6 +1966,106 @@ namespace Atsc3Controls
 			return plp_source;
 		}
 
+		// Shows a source: selects its kind and fills its fields (the reverse of GetPlpSource).
+		public void SetPlpSource(TPlpSource plpSource)
+		{
+			TPlpInPrbs plp_prbs = plpSource as TPlpInPrbs;
+			TPlpInPcapFile plp_file = plpSource as TPlpInPcapFile;
+			TPlpInAlpIp plp_AlpIp = plpSource as TPlpInAlpIp;
+			TPlpInIp plp_ip = plpSource as TPlpInIp;
+
+			bool prv_prev = PreventRecursion;
+			PreventRecursion = true;
+			try
+			{
+				rbPrbs.Checked = plp_prbs != null;
+				rbFile.Checked = plp_file != null;
+				rbIpAlpIn.Checked = plp_AlpIp != null;
+				rbIpIn.Checked = plp_ip != null;
+
+				if (plp_prbs != null)
+				{
+					Bitrate = plp_prbs.PlpBitrate;
+					PacketLength = plp_prbs.PacketLength;
+				}
+
+				// The file filters and the IP destinations both use streams 1..20, in order.
+				List<TIpAddress> streams = new List<TIpAddress>();
+				if (plp_file != null)
+				{
+					Filename = plp_file.Filename;
+					streams = plp_file.IpFilter;
+					chbEnableIpFilter.Checked = streams.Count > 0;
+				}
+				if (plp_AlpIp != null)
+				{
+					if (plp_AlpIp.m_Ip != null)
+					{
+						evdariaIpAddressAlp.SetIpAddress(plp_AlpIp.m_Ip.Ip[0], plp_AlpIp.m_Ip.Ip[1], plp_AlpIp.m_Ip.Ip[2], plp_AlpIp.m_Ip.Ip[3]);
+						nudPortAlp.SetValue((decimal)plp_AlpIp.m_Ip.Port);
+					}
+					SetIpInputAdapter(plp_AlpIp.m_IpInpAdapter);
+				}
+				if (plp_ip != null)
+				{
+					streams = plp_ip.m_IpDests;
+					// The SSM source belongs to stream 1.
+					bool ssm = streams.Count > 0 && Array.Exists(streams[0].SrcIp, b => b != 0);
+					SetIp(-1, ssm ? streams[0] : new TIpAddress(), ssm);
+					SetIp(0, plp_ip.m_IpNewSrc != null ? plp_ip.m_IpNewSrc : new TIpAddress(), plp_ip.m_IpNewSrc != null);
+					SetIpInputAdapter(plp_ip.m_IpInpAdapter);
+				}
+				for (int index = 1; index <= 20; index++)
+				{
+					bool used = index <= streams.Count;
+					SetIp(index, used ? streams[index - 1] : new TIpAddress(), used);
+				}
+
+				EnableIpFiltering = plp_file != null && plp_file.IpFilter.Count > 0;
+				EnableControls(plp_prbs != null, plp_file != null, plp_AlpIp != null, plp_ip != null, EnableIpFiltering);
+			}
+			finally
+			{
+				PreventRecursion = prv_prev;
+			}
+		}
+
+		// Selects the adapter with the address; one this machine does not have leaves the choice.
+		private void SetIpInputAdapter(TIpAddress adapter)
+		{
+			if (adapter != null)
+				cbIpInpSelect.SetSelection((adapter.Ip[0]<<24) + (adapter.Ip[1]<<16) + (adapter.Ip[2]<<8) + (adapter.Ip[3]));
+		}
+
+		// Picks a pcap file and shows its bitrate, start time and content.
+		private void BrowseButton_Click(object sender, EventArgs e)
+		{
+			FileOpenFileDialog.Filter = "PCAP files (*.pcap)|*.pcap|All files (*.*)|*.*";
+			FileOpenFileDialog.FileName = Filename;
+			if (FileOpenFileDialog.ShowDialog(this) != DialogResult.OK)
+				return;
+
+			Filename = FileOpenFileDialog.FileName;
+			errorProvider1.Clear();
+			try
+			{
+				int bitrate = 0;
+				GetFileBitrate(Filename, ref bitrate);
+				System.ValueType startTime = null;
+				GetFileStartTime(Filename, ref startTime);
+				tbPcapBitrate.Text = bitrate.ToString("###,###,###,##0");
+				tbPcapStartTime.Text = ((DateTime)startTime).ToString("yyyy-MM-dd HH:mm:ss");
+				tbPcapContent.Text = GetIsAlpPcap(Filename) ? "ALP" : "IP";
+			}
+			catch (Exception ex)
+			{
+				tbPcapBitrate.Text = "";
+				tbPcapStartTime.Text = "";
+				tbPcapContent.Text = "";
+				errorProvider1.SetError(btBrowse, ex.Message);
+			}
+		}
+
 		// Member properties
 		public string Filename
 		{

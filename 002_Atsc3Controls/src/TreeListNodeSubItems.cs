@@ -1,7 +1,6 @@
 using System;
 using Atsc3Config;
 using System.Windows.Forms;
-using LidorSystems.IntegralUI.Lists.TreeListView;
 
 namespace Atsc3Controls
 {
@@ -80,7 +79,7 @@ namespace Atsc3Controls
         public EvdariaSubItemMimoMode(LidorSystems.IntegralUI.Lists.TreeListViewNode parent, tMimoMode value, int width, string toolTipTxt)
         {
             Init(parent, new object[] { tMimoMode.NO_MIMO, tMimoMode.MIXED, tMimoMode.MIMO},
-                new string[] { "No MIMO", "MIMO", "Mixed" },
+                new string[] { "No MIMO", "Mixed", "MIMO" },
                 value, width, toolTipTxt);
         }
     }

@@ -8,7 +8,6 @@ using LidorSystems.IntegralUI.Glyphs;
 using LidorSystems.IntegralUI;
 using LidorSystems.IntegralUI.Configuration;
 using LidorSystems.IntegralUI.Lists;
-using LidorSystems.IntegralUI.Lists.TreeListView;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Runtime.ConstrainedExecution;
