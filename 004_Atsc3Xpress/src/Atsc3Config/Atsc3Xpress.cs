@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using Atsc3UtilsNS;
-using Atsc3UtilsNS.File;
 using LidorSystems.IntegralUI.Glyphs;
 using LidorSystems.IntegralUI;
 using LidorSystems.IntegralUI.Configuration;
@@ -169,6 +167,65 @@ namespace Atsc3Config {
                 }
                 while (num < numPlps);
             }
+        }
+
+        /// <summary>
+        /// Fills a driver subframe the caller owns, the reverse of TAtsc3SubframeParsFromDtapi; its
+        /// PLP list is allocated anew.
+        /// </summary>
+        public static unsafe void TAtsc3SubframeParsToDtapi(TAtsc3SubframePars sfPars, Dtapi.DtAtsc3SubframePars* uA3Pars) {
+            uA3Pars->m_Mimo = (sfPars.m_MimoMode == tMimoMode.mm_MimoWalsh);
+            uA3Pars->m_MimoCrossPol = (sfPars.m_MimoMode == tMimoMode.mm_Miso);
+            uA3Pars->m_Miso = (int)sfPars.m_Miso;
+            uA3Pars->m_MisoNumTx = sfPars.m_MisoNumTx;
+            uA3Pars->m_MisoTxIndex = sfPars.m_MisoTxIndex;
+            uA3Pars->m_MisoTxIndexChan2 = sfPars.m_MisoTxIndexChan2;
+            uA3Pars->m_FftSize = (int)sfPars.m_FftSize;
+            uA3Pars->m_ReducedCarriers = sfPars.m_ReducedCarriers;
+            uA3Pars->m_GuardInterval = (int)sfPars.m_GuardInterval;
+            uA3Pars->m_PilotPattern = (int)sfPars.m_PilotPattern;
+            uA3Pars->m_PilotBoost = sfPars.m_PilotBoost;
+            uA3Pars->m_SbsFirst = sfPars.m_SbsFirst;
+            uA3Pars->m_SbsLast = sfPars.m_SbsLast;
+            uA3Pars->m_NumOfdmSymbols = sfPars.m_NumOfdmSymbols;
+            uA3Pars->m_FreqInterleaver = sfPars.m_FreqInterleaver;
+            uA3Pars->m_Plps.Resize(sfPars.m_Plps.Count);
+            for (int num = 0; num < sfPars.m_Plps.Count; num++)
+                TAtsc3PlpParsToDtapi(sfPars.m_Plps[num], uA3Pars->m_Plps._Myfirst + num);
+        }
+
+        /// <summary>
+        /// Fills a driver parameter set the caller owns, the reverse of TAtsc3ParsFromDtapi; its
+        /// lists are allocated anew and the caller frees them with Free.
+        /// </summary>
+        public static unsafe void TAtsc3ParsToDtapi(TAtsc3Pars a3Pars, Dtapi.DtAtsc3Pars* uA3Pars) {
+            uA3Pars->m_Bandwidth = (int)a3Pars.m_Bandwidth;
+            uA3Pars->m_MinorVersion = a3Pars.m_MinorVersion;
+            uA3Pars->m_EasWakeup = a3Pars.m_EasWakeup;
+            uA3Pars->m_PreambleFftSize = (int)a3Pars.m_PreambleFftSize;
+            uA3Pars->m_PreambleGuardInterval = (int)a3Pars.m_PreambleGuardInterval;
+            uA3Pars->m_PreamblePilotDx = (int)a3Pars.m_PreamblePilotDx;
+            uA3Pars->m_PreambleReducedCarriers = a3Pars.m_PreambleReducedCarriers;
+            uA3Pars->m_L1BasicFecMode = a3Pars.m_L1BasicFecMode;
+            uA3Pars->m_L1DetailVersion = a3Pars.m_L1DetailVersion;
+            uA3Pars->m_L1DetailFecMode = a3Pars.m_L1DetailFecMode;
+            uA3Pars->m_L1DetailAddParity = a3Pars.m_L1DetailAddParity;
+            uA3Pars->m_L1DetailBsid = a3Pars.m_L1DetailBsid;
+            uA3Pars->m_L1BasicVersion = a3Pars.m_L1BasicVersion;
+            uA3Pars->m_TxIdInjectLevelCode = (int)a3Pars.m_TxIdInjectLevelCode;
+            uA3Pars->m_TxIdAddress = a3Pars.m_TxIdAddress;
+            uA3Pars->m_TxIdInjectLevelCodeChan2 = (int)a3Pars.m_TxIdInjectLevelCodeChan2;
+            uA3Pars->m_TxIdAddressChan2 = a3Pars.m_TxIdAddressChan2;
+            uA3Pars->m_TimeInfoFlag = (int)a3Pars.m_TimeInfoFlag;
+            uA3Pars->m_MimoPilot = (int)a3Pars.m_MimoPilot;
+            uA3Pars->m_SisoOutput = (int)a3Pars.m_SisoOutput;
+            uA3Pars->m_LlsFlag = a3Pars.m_LlsFlag;
+            uA3Pars->m_Papr = (int)a3Pars.m_Papr;
+            uA3Pars->m_FrameLengthMode = (int)a3Pars.m_FrameLengthMode;
+            uA3Pars->m_FrameLength = a3Pars.m_FrameLength;
+            uA3Pars->m_Subframes.Resize(a3Pars.m_Subframes.Count);
+            for (int num = 0; num < a3Pars.m_Subframes.Count; num++)
+                TAtsc3SubframeParsToDtapi(a3Pars.m_Subframes[num], uA3Pars->m_Subframes._Myfirst + num);
         }
 
         /// <summary>
@@ -432,6 +489,24 @@ namespace NSFileDialog {
         private string m_LastFilename;
         public CGenFileDialog() {
             m_LastFilename = "";
+        }
+
+        /// <summary>
+        /// Asks for a file: an open dialog when open is set, else a save dialog, starting at the
+        /// last file chosen. Returns the file name, or "" when the user cancels.
+        /// </summary>
+        public string Browse(string filter, bool open) {
+            using (FileDialog dialog = open ? (FileDialog)new OpenFileDialog() : new SaveFileDialog()) {
+                dialog.Filter = filter;
+                if (m_LastFilename != "") {
+                    dialog.InitialDirectory = System.IO.Path.GetDirectoryName(m_LastFilename);
+                    dialog.FileName = System.IO.Path.GetFileName(m_LastFilename);
+                }
+                if (dialog.ShowDialog() != DialogResult.OK)
+                    return "";
+                m_LastFilename = dialog.FileName;
+                return m_LastFilename;
+            }
         }
     }
 }
