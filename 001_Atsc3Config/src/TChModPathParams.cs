@@ -18,11 +18,7 @@ namespace Atsc3Config
 		private double m_PhaseDeg;
 		private double m_SpeedKmph;
 
-		/// <summary>
-		/// Type is read-only from outside, so it can only change through op_Assign or
-		/// FromXmlParams.
-		/// </summary>
-		public tCmType Type{ get { return m_Type; } }
+		public tCmType Type{ get { return m_Type; } set { m_Type = value; } }
 		public double AttenDb{ get { return m_AttenDb; } set { m_AttenDb = value; } }
 		public double DelayUs{ get { return m_DelayUs; } set { m_DelayUs = value; } }
 		public double PhaseDeg{ get { return m_PhaseDeg; } set { m_PhaseDeg = value; } }
