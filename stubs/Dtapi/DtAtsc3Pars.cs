@@ -262,7 +262,8 @@ namespace Dtapi
         /// The frame figures, worked out plainly from the settings: symbol durations from the FFT
         /// size, guard interval and sample rate; cells from the FFT size, carrier reduction and
         /// pilot spacing; a PLP's bitrate from its cells, modulation and code rate. A frame is the
-        /// 2 ms bootstrap, the preamble and the subframes. Call it on a valid set.
+        /// 2 ms bootstrap, the preamble and the subframes, or the frame length when the frame is
+        /// time aligned. Call it on a valid set.
         /// </summary>
         public unsafe void RetrieveParamInfo(int sampleRate, out DtAtsc3ParamInfo info)
         {
@@ -329,6 +330,10 @@ namespace Dtapi
                 sfInfo.m_NumDummyCells = Math.Max(0, sfInfo.m_NumDataCells - start);
                 info.m_Subframes.Add(sfInfo);
             }
+
+            // A time-aligned frame lasts the frame length it is given (in 5 ms units).
+            if (m_FrameLengthMode == 0)
+                info.m_FrameDurationMs = m_FrameLength * 5.0;
         }
 
         private static unsafe long CoreCells(DtAtsc3SubframePars* sf, int coreId, DtAtsc3SubframeInfo sfInfo)

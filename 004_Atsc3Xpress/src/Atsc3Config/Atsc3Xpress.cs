@@ -468,11 +468,14 @@ namespace Atsc3Xpress {
         private static void ShowUsage([MarshalAs(UnmanagedType.U1)] bool error, string message) {
             string text = message + "\nUsage:\n";
 
-            text = text + "  Atsc3Xpress [-f config_file] | [-stop]\n";
+            text = text + "  Atsc3Xpress [-f config_file] | [-cfs config_file] | [-stop] | [-cfa config_file] | [-cfx xml_file]\n";
 
             text = text + "  \n";
             text = text + "  -f config_file        Starts signal generation using the configuration file.\n";
+            text = text + "  -cfs config_file      Starts signal generation and keeps the window open when it stops.\n";
             text = text + "  -stop                 Stops signal generation.\n";
+            text = text + "  -cfa config_file      Converts the configuration file to driver XML (config_file.dtapi.xml).\n";
+            text = text + "  -cfx xml_file         Converts driver XML to a configuration file (xml_file.xa3).\n";
             text = text + "  -nogui                Hides the Atsc3Xpress application window.";
 
             if (error != false)
@@ -493,11 +496,13 @@ namespace NSFileDialog {
 
         /// <summary>
         /// Asks for a file: an open dialog when open is set, else a save dialog, starting at the
-        /// last file chosen. Returns the file name, or "" when the user cancels.
+        /// last file chosen (at first in the current directory). Returns the file name, or ""
+        /// when the user cancels.
         /// </summary>
         public string Browse(string filter, bool open) {
             using (FileDialog dialog = open ? (FileDialog)new OpenFileDialog() : new SaveFileDialog()) {
                 dialog.Filter = filter;
+                dialog.InitialDirectory = System.IO.Directory.GetCurrentDirectory();
                 if (m_LastFilename != "") {
                     dialog.InitialDirectory = System.IO.Path.GetDirectoryName(m_LastFilename);
                     dialog.FileName = System.IO.Path.GetFileName(m_LastFilename);

@@ -10,6 +10,7 @@ using Atsc3Utils;
 using Atsc3Config;
 using LidorSystems.IntegralUI;
 using Atsc3Controls;
+using Atsc3Serializer;
 
 namespace Atsc3Xpress
 {
@@ -656,6 +657,160 @@ namespace Atsc3Xpress
         }
 
 
+        // Shows the ATSC 3.0 settings in the controls (the reverse of GetAtsc3Settings); the
+        // subframes and the signaling are shown by the grid and the signaling controls.
+        private void SetAtsc3Settings(TAtsc3Pars pars)
+        {
+            cbBandwidth.SetSelection(pars.m_Bandwidth);
+            cbBsVersion.SetSelection(pars.m_MinorVersion);
+            cbEas.SetSelection(pars.m_EasWakeup);
+            cbPapr.SetSelection(pars.m_Papr);
+            cbTxIdLvl.SetSelection(pars.m_TxIdInjectLevelCode);
+            udTxIdAddr.SetValue(pars.m_TxIdAddress);
+            cbTxIdLvlCh2.SetSelection(pars.m_TxIdInjectLevelCodeChan2);
+            udTxIdAddrCh2.SetValue(pars.m_TxIdAddressChan2);
+            EnableMimoControls(m_IsUsingMimo);
+            cbMimoPilot.SetSelection(pars.m_MimoPilot);
+            cbSisoOutput.SetSelection(pars.m_SisoOutput);
+            cbPreambleFftSize.SetSelection(pars.m_PreambleFftSize);
+            udPreambleCRed.SetValue(pars.m_PreambleReducedCarriers);
+            cbPreambleGuard.SetSelection(pars.m_PreambleGuardInterval);
+            cbPreamblePilotDx.SetSelection(pars.m_PreamblePilotDx);
+            cbL1BasicFecMode.SetSelection(pars.m_L1BasicFecMode);
+            cbL1BasicVersion.SetSelection(pars.m_L1BasicVersion);
+            cbL1DetailVersion.SetSelection(pars.m_L1DetailVersion);
+            cbL1DetailFecMode.SetSelection(pars.m_L1DetailFecMode);
+            cbL1DetailAddParity.SetSelection(pars.m_L1DetailAddParity);
+            udL1DetailBsid.SetValue(pars.m_L1DetailBsid);
+            udL1DetailBsid.Enabled = pars.m_L1DetailVersion > 0;
+            chbLlsFlag.Checked = pars.m_LlsFlag;
+
+            cbTimeInfo.SetSelection(pars.m_TimeInfoFlag);
+            bool timeInfo = pars.m_TimeInfoFlag != tTimeInfoFlag.TIME_INFO_OFF;
+            bool useStartTime = pars.m_TimeInfoMode != tTimeInfoMode.TIME_INFO_MODE_OFF;
+            chbUseStartTime.Checked = useStartTime;
+            chbResetTimeOnFileWrap.Checked = pars.m_TimeInfoMode == tTimeInfoMode.TIME_INFO_MODE_INIT_START_TIME_AND_FRAME_COUNTER_WRAP;
+            tbStartDateTime.Text = pars.m_StartTime.ToString("yyyy-MM-dd HH:mm:ss");
+            chbUseStartTime.Enabled = timeInfo;
+            tbStartDateTime.Enabled = useStartTime && timeInfo;
+            chbResetTimeOnFileWrap.Enabled = useStartTime && timeInfo && UsesPcapFileInput(pars);
+
+            cbFrameMode.SetSelection(pars.m_FrameLengthMode);
+            udFrameLength.Enabled = pars.m_FrameLengthMode == tFrameLengthMode.FRAME_LENGTH_MODE_INIT;
+            if (udFrameLength.Enabled)
+                udFrameLength.SetValue(pars.m_FrameLength * 5);
+        }
+
+
+        // Output settings
+        // ---------------
+
+        public TOutputPars GetOutputSettings()
+        {
+            TOutputPars pars = new TOutputPars();
+            object data = null;
+
+            cbIqFormat.GetSelection(ref data);
+            pars.IqFormat = (tIqFormat)data;
+            pars.Basename = m_CurBasename;
+            pars.AppendFiles = chbAppendFile.Checked;
+            pars.NumFrames = decimal.ToInt32(nudNumFrames.GetValue());
+            pars.TestPoints = TestPoints ?? new int[0];
+            pars.Gain = (double)nudRmsSamples.GetValue();
+
+            cbOutpSelect.GetSelection(ref data);
+            pars.OutpSerial = ((PortId)data).Serial;
+            pars.OutpPort = ((PortId)data).Port;
+            pars.OutpRfChannel = (double)nudOutpRfChannel.GetValue();
+            pars.OutpRfLevel = (double)nudOutpRfLevel.GetValue();
+
+            cbOutpSelectCh2.GetSelection(ref data);
+            pars.OutpSerialChan2 = ((PortId)data).Serial;
+            pars.OutpPortChan2 = ((PortId)data).Port;
+            pars.OutpRfLevelChan2 = (double)nudOutpRfLevelCh2.GetValue();
+
+            return pars;
+        }
+
+
+        // Shows the output settings in the output group.
+        private void SetOutputSettings(TOutputPars pars)
+        {
+            cbIqFormat.SetSelection(pars.IqFormat);
+            m_CurBasename = pars.Basename;
+            bool preventRecursion = m_PreventRecursion;
+            m_PreventRecursion = true;
+            tbBasename.Text = pars.Basename;
+            m_PreventRecursion = preventRecursion;
+            chbAppendFile.Checked = pars.AppendFiles;
+            nudNumFrames.SetValue(pars.NumFrames);
+            TestPoints = pars.TestPoints;
+            nudRmsSamples.SetValue((decimal)pars.Gain);
+            cbOutpSelect.SetSelection(new PortId(pars.OutpSerial, pars.OutpPort));
+            nudOutpRfChannel.SetValue((decimal)pars.OutpRfChannel);
+            nudOutpRfLevel.SetValue((decimal)pars.OutpRfLevel);
+            cbOutpSelectCh2.SetSelection(new PortId(pars.OutpSerialChan2, pars.OutpPortChan2));
+            nudOutpRfLevelCh2.SetValue((decimal)pars.OutpRfLevelChan2);
+
+            chModControl1.RfFreqMHz = pars.OutpRfChannel;
+            chModControl2.RfFreqMHz = pars.OutpRfChannel;
+            UpdateOutpDvcControls(pars.IsHwOut, new PortId(pars.OutpSerial, pars.OutpPort));
+        }
+
+
+        // The output of MIMO channel 2 is shown for hardware output of a MIMO signal.
+        private void UpdateMimoOutputControls(TOutputPars pars)
+        {
+            gbMimoOutCh2.Visible = m_IsUsingMimo && pars.IsHwOut;
+        }
+
+
+        /// <summary>
+        /// Checks the settings through the driver and shows the result in the status strip:
+        /// "Parameter set is valid", or the field at fault. Generate is enabled only for a valid
+        /// set and not while generating. Also refreshes the frame figures and the output size.
+        /// </summary>
+        private unsafe void ValidateSettings(TAtsc3Pars a3Pars, TOutputPars oPars)
+        {
+            string error = "";
+            m_FrameInfo = null;
+            Dtapi.DtAtsc3Pars dtPars = new Dtapi.DtAtsc3Pars();
+            try
+            {
+                Convert2DtPars.TAtsc3ParsToDtapi(a3Pars, &dtPars);
+                string parName;
+                int subframeIdx, plpIdx;
+                if (!dtPars.CheckValidity(out parName, out subframeIdx, out plpIdx))
+                {
+                    string guiName = ParName2GuiName(parName);
+                    error = "Invalid " + (guiName != "" ? guiName : parName)
+                        + (subframeIdx >= 0 ? " of subframe " + (subframeIdx + 1) : "")
+                        + (plpIdx >= 0 ? ", PLP " + (plpIdx + 1) : "");
+                }
+                else if (CheckTimeInfo(a3Pars, ref error))
+                {
+                    dtPars.RetrieveParamInfo(ConvertSamplerate(a3Pars.m_Bandwidth), out m_FrameInfo);
+                }
+            }
+            finally
+            {
+                dtPars.Free();
+            }
+
+            UsPerFrame = m_FrameInfo != null ? (long)Math.Round(m_FrameInfo.m_FrameDurationMs * 1000) : 0;
+            SamplesPerFrame = m_FrameInfo != null ? (long)Math.Round(m_FrameInfo.m_FrameDurationMs * ConvertSamplerate(a3Pars.m_Bandwidth) / 1000) : 0;
+
+            toolStripStatusLabel1.Font = statusStrip1.Font;
+            toolStripStatusLabel1.ForeColor = m_FrameInfo != null ? SystemColors.ControlText : Color.Red;
+            toolStripStatusLabel1.Text = m_FrameInfo != null ? "Parameter set is valid" : error;
+            tsButtonGenerate.Enabled = m_FrameInfo != null && m_GeneratorState == GenState.Idle;
+            tsMenuItemGenIq.Enabled = tsButtonGenerate.Enabled;
+
+            UpdateFrameInfo(a3Pars, oPars, -1, -1);
+            UpdateOutputSize(oPars);
+            UpdateStatus();
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         private bool UsesPcapFileInput(TAtsc3Pars pars)
         {
@@ -975,6 +1130,65 @@ namespace Atsc3Xpress
         }
 
 
+        // save the current settings to the current file, or to a file the user names
+        private void SaveFile([MarshalAs(UnmanagedType.U1)] bool saveAs)
+        {
+            string filename = m_CurrentFile;
+            if (saveAs || filename == "")
+            {
+                string Filter = "Atsc3Xpress Configuration Files (*.xa3;*.xml) |*.xa3;*.xml";
+                Filter += "|All Types (*.*)|*.*";
+                filename = m_ConfigFileDialog.Browse(Filter, false);
+                if (filename == "")
+                    return;
+            }
+
+            TModParams pars = GetCurrentModParams();
+            try
+            {
+                new Atsc3XpressSerializer().WriteConfig(filename, pars.ToXmlParams(), typeof(ModulationParameters));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            m_CurrentFile = filename;
+            UpdateTitle(filename);
+            m_RefConfig.op_Assign(pars);
+        }
+
+
+        // true when the settings differ from the ones last loaded or saved
+        [return: MarshalAs(UnmanagedType.U1)]
+        private bool ConfigHasChanged()
+        {
+            return GetCurrentModParams().Equals(m_RefConfig) == false;
+        }
+
+
+        // all settings as the controls show them
+        private TModParams GetCurrentModParams()
+        {
+            TModParams pars = new TModParams();
+            pars.Atsc3Params = GetCurrentAtsc3Settings();
+            pars.OutputPars = GetOutputSettings();
+            pars.ChanModParams0 = chModControl1.GetChanModSettings();
+            pars.ChanModParams1 = chModControl2.GetChanModSettings();
+            return pars;
+        }
+
+
+        // show the current file in the title and the tool bar
+        private void UpdateTitle(string filename)
+        {
+            string name = (filename == "") ? "new" : Path.GetFileName(filename);
+            Text = "Atsc3Xpress - " + name + (m_Licensed ? "" : " (Demo)");
+            tsFilename.Text = filename;
+        }
+
+
         // build a list of default parameters
         private void LoadDefaults()
         {
@@ -1105,7 +1319,7 @@ namespace Atsc3Xpress
             pars.m_Signaling.m_Lmt.m_GenerationMode = (tLmtGenMode)data;
             pars.m_Signaling.m_Lmt.m_KoreanMode = chbKoreanMode.Checked;
 
-            if (pars.m_Signaling.m_Lmt.m_GenerationMode == tLmtGenMode.LMT_GENERATION_MODE_USER)
+            if (pars.m_Signaling.m_Lmt.m_GenerationMode == tLmtGenMode.LMT_GENMODE_MANUAL)
             {
                 // User-defined LMT entries are taken from the subframe control only in user mode.
                 // In any other mode, the m_Plps already held in signalingInfo is left as it is.

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using System.Threading;
+using System.Collections.Generic;
 using Atsc3Controls;
 using Atsc3Config;
 
@@ -47,8 +48,8 @@ namespace Atsc3Xpress
             UpdateMimoOutputControls(oPars);
             ShowCmTabs(Module1.IsCmLicensed());
 
-            var hasTimeInfo = (a3Pars.m_TimeInfoFlag != tTimeInfoFlag.NONE);
-            var hasPcapFileInput = (a3Pars.m_TimeInfoMode != tTimeInfoMode.NONE);
+            var hasTimeInfo = (a3Pars.m_TimeInfoFlag != tTimeInfoFlag.TIME_INFO_OFF);
+            var hasPcapFileInput = (a3Pars.m_TimeInfoMode != tTimeInfoMode.TIME_INFO_MODE_OFF);
             // Reset-on-wrap only has an effect when time info is on and its input comes from a
             // PCAP file, so the checkbox is enabled only in that case.
             chbResetTimeOnFileWrap.Enabled = hasTimeInfo && hasPcapFileInput && UsesPcapFileInput(a3Pars);
@@ -65,6 +66,71 @@ namespace Atsc3Xpress
             // Passing -1 for the PLP index means only the subframe selection changed.
             UpdateFrameInfo(a3Pars, oPars, (int)e.Value, -1);
             e.Accepted = true;
+        }
+
+        /// <summary>
+        /// Lists the subframes and the PLPs of the chosen subframe and shows the frame figures of
+        /// the last valid parameter set for them. An index of -1 keeps that choice as it is.
+        /// </summary>
+        private void UpdateFrameInfo(TAtsc3Pars a3Pars, TOutputPars oPars, int subframeIdx, int plpIdx)
+        {
+            object selection = null;
+            if (subframeIdx < 0)
+            {
+                cbSubframe.GetSelection(ref selection);
+                subframeIdx = selection != null ? (int)selection : 0;
+            }
+            if (plpIdx < 0)
+            {
+                cbPlpInfo.GetSelection(ref selection);
+                plpIdx = selection != null ? (int)selection : 0;
+            }
+            int numSubframes = a3Pars.m_Subframes.Count;
+            subframeIdx = Math.Max(0, Math.Min(subframeIdx, numSubframes - 1));
+            List<TAtsc3PlpPars> plps = numSubframes > 0 ? a3Pars.m_Subframes[subframeIdx].m_Plps : new List<TAtsc3PlpPars>();
+            plpIdx = Math.Max(0, Math.Min(plpIdx, plps.Count - 1));
+
+            object[] subframes = new object[numSubframes];
+            string[] subframeLabels = new string[numSubframes];
+            for (int i = 0; i < numSubframes; i++)
+            {
+                subframes[i] = i;
+                subframeLabels[i] = (i + 1).ToString();
+            }
+            cbSubframe.SetNewList(subframes, subframeLabels, subframeIdx);
+            object[] plpIdxs = new object[plps.Count];
+            string[] plpLabels = new string[plps.Count];
+            for (int i = 0; i < plps.Count; i++)
+            {
+                plpIdxs[i] = i;
+                plpLabels[i] = plps[i].m_Id.ToString();
+            }
+            cbPlpInfo.SetNewList(plpIdxs, plpLabels, plpIdx);
+
+            Dtapi.DtAtsc3ParamInfo info = m_FrameInfo;
+            Dtapi.DtAtsc3SubframeInfo sfInfo = info != null && subframeIdx < info.m_Subframes.Count ? info.m_Subframes[subframeIdx] : null;
+            Dtapi.DtAtsc3PlpInfo plpInfo = sfInfo != null && plpIdx < sfInfo.m_Plps.Count ? sfInfo.m_Plps[plpIdx] : null;
+            double frameSeconds = info != null ? info.m_FrameDurationMs / 1000 : 0;
+            const string cells = "###,###,##0";
+
+            tbFrameDuration.Text = info != null ? info.m_FrameDurationMs.ToString("0.000") : "-";
+            tbPreambleNumSymbols.Text = info != null ? info.m_PreambleNumSymbols.ToString() : "-";
+            tbPreambleNumL1BCells.Text = info != null ? info.m_L1BasicCells.ToString(cells) : "-";
+            tbPreambleNumL1DCells.Text = info != null ? info.m_L1DetailCells.ToString(cells) : "-";
+            tbPreambleNumPlpCells.Text = info != null ? info.m_PreamblePlpCells.ToString(cells) : "-";
+            tbPreambleNumCellsInFirstSymbol.Text = info != null ? info.m_PreambleCellsPerSymbol.ToString(cells) : "-";
+            tbPreambleNumCellsInNextSymbol.Text = info != null ? info.m_PreambleCellsPerSymbol.ToString(cells) : "-";
+            tbSubframeDuration.Text = sfInfo != null ? sfInfo.m_DurationMs.ToString("0.000") : "-";
+            tbSubframeNumCellsInDataSym.Text = sfInfo != null ? sfInfo.m_CellsInDataSymbol.ToString(cells) : "-";
+            tbSubframeNumCellsinSbsSym.Text = sfInfo != null ? sfInfo.m_CellsInSbs.ToString(cells) : "-";
+            tbSubframeNumDataCells.Text = sfInfo != null ? sfInfo.m_NumDataCells.ToString(cells) : "-";
+            tbSubframeNumDummyCells.Text = sfInfo != null ? sfInfo.m_NumDummyCells.ToString(cells) : "-";
+            tbPlpBitrate.Text = plpInfo != null ? (plpInfo.m_BitsPerFrame / frameSeconds).ToString(cells) : "-";
+            tbPlpBbFramerate.Text = plpInfo != null ? (plpInfo.m_FecBlocksPerFrame / frameSeconds).ToString("0.00") : "-";
+            tbPlpSize.Text = plpInfo != null ? plpInfo.m_NumCells.ToString(cells) : "-";
+            tbPlpStart.Text = plpInfo != null ? plpInfo.m_StartCell.ToString(cells) : "-";
+            tbPlpFecBlockSize.Text = plpInfo != null ? plpInfo.m_FecBlockSize.ToString(cells) : "-";
+            tbPlpNumTiCells.Text = plpInfo != null ? plpInfo.m_NumTiCells.ToString(cells) : "-";
         }
 
         private void OnPlpInfoSelChanged(object sender, ValueChangedEventArgs e)
@@ -194,9 +260,8 @@ namespace Atsc3Xpress
             // state has to be set before the worker starts, because the handlers read it.
             switch (oPars.IqFormat)
             {
-                case tIqFormat.EAS_INT_IQ_FORMAT_6X8_BIT:
-                case tIqFormat.EAS_INT_IQ_FORMAT_6X4_BIT:
-                case tIqFormat.EAS_INT_IQ_FORMAT_12X8_BIT:
+                case tIqFormat.IQ_DISK_DATA_F32_CPX_COMPR:
+                case tIqFormat.IQ_DISK_DATA_F64_CPX_COMPR:
                     m_GeneratorState = GenState.IqGen;
 
                     tsProgressBarIq.Value = 0;
@@ -210,12 +275,12 @@ namespace Atsc3Xpress
                     lbTotTime.Visible = false;
                     tbTotTime.Visible = false;                    
                     break;
-                case tIqFormat.EAS_INT_IQ_FORMAT_8X8_BIT:
-                case tIqFormat.EAS_INT_IQ_FORMAT_8X4_BIT:
+                case tIqFormat.IQ_OUTPUT_RF:
+                case tIqFormat.IQ_OUTPUT_ASI_188:
                 default:
                     // An unlisted format falls into this branch but leaves m_GeneratorState as it
-                    // was. Only the two RF formats switch the state to RfGen.
-                    if (oPars.IqFormat == tIqFormat.EAS_INT_IQ_FORMAT_8X8_BIT || oPars.IqFormat == tIqFormat.EAS_INT_IQ_FORMAT_8X4_BIT)
+                    // was. Only the hardware outputs (RF and ASI) switch the state to RfGen.
+                    if (oPars.IqFormat == tIqFormat.IQ_OUTPUT_RF || oPars.IqFormat == tIqFormat.IQ_OUTPUT_ASI_188)
                     {
                         m_GeneratorState = GenState.RfGen;
                     }
@@ -410,6 +475,32 @@ namespace Atsc3Xpress
                 e.Accepted = false;
             }
             UpdateStatus();
+        }
+
+        // The output type decides between the file controls and the hardware controls.
+        private void OnIqFormatChanged(object sender, ValueChangedEventArgs e)
+        {
+            var oPars = GetOutputSettings();
+            oPars.IqFormat = (tIqFormat)e.Value;
+            UpdateOutpDvcControls(oPars.IsHwOut, new PortId(oPars.OutpSerial, oPars.OutpPort));
+            UpdateMimoOutputControls(oPars);
+            e.Accepted = true;
+            ValidateSettings(GetCurrentAtsc3Settings(), oPars);
+            UpdateStatus();
+        }
+
+        // Shows the hardware controls (adapter, frequency, level) or the file controls; the RF
+        // settings apply only to an adapter that is present.
+        private void UpdateOutpDvcControls(bool hwOut, PortId port)
+        {
+            foreach (Control control in new Control[] { lblOutpSelect, cbOutpSelect, btOutpInfo, lblChannel, nudOutpRfChannel, lblMHz, lblLevel, nudOutpRfLevel, lbldBm })
+                control.Visible = hwOut;
+            foreach (Control control in new Control[] { lblBasename, tbBasename, btBrowse, lblNumFr, nudNumFrames, chbAppendFile, lbOutSize, lblRmsSamples, nudRmsSamples, lbTestPoints, tbTestPoints })
+                control.Visible = !hwOut;
+
+            bool present = Dtapi.DtDeviceDesc.Find(port.Serial) != null;
+            nudOutpRfChannel.Enabled = present;
+            nudOutpRfLevel.Enabled = present;
         }
 
         private void OnOutpSelChanged(object sender, ValueChangedEventArgs e)
@@ -637,10 +728,9 @@ namespace Atsc3Xpress
         {
             switch (iqOutFormat)
             {
-                // This format uses 2*2+4 = 8 bytes per sample.
-                case tIqFormat.EAS_INT_IQ_FORMAT_6X8_BIT: return sizeof(byte) * 2 * 2 + 4;
-                case tIqFormat.EAS_INT_IQ_FORMAT_6X4_BIT: return sizeof(byte) * 2 * 2;
-                case tIqFormat.EAS_INT_IQ_FORMAT_12X8_BIT: return 14;
+                // A complex sample is two floats: 2*4 = 8 or 2*8 = 16 bytes.
+                case tIqFormat.IQ_DISK_DATA_F32_CPX_COMPR: return sizeof(float) * 2;
+                case tIqFormat.IQ_DISK_DATA_F64_CPX_COMPR: return sizeof(double) * 2;
                 // An unknown format returns -1, which would give a negative size. UpdateOutputSize
                 // calls this only for file output.
                 default: return -1;
@@ -943,8 +1033,8 @@ namespace Atsc3Xpress
 
         private bool CheckTimeInfo(TAtsc3Pars a3Pars, ref string errStr)
         {
-            var timeInfoInUse = (a3Pars.m_TimeInfoFlag != tTimeInfoFlag.NONE);
-            var pcapInUse = (a3Pars.m_TimeInfoMode != tTimeInfoMode.NONE);
+            var timeInfoInUse = (a3Pars.m_TimeInfoFlag != tTimeInfoFlag.TIME_INFO_OFF);
+            var pcapInUse = (a3Pars.m_TimeInfoMode != tTimeInfoMode.TIME_INFO_MODE_OFF);
             if (timeInfoInUse && pcapInUse)
             {
                 // Time Info start times are valid only from 1970-01-01 inclusive.

@@ -8,7 +8,7 @@ using System.ComponentModel;
 using System.Threading;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using ConfigSchema;
+using Atsc3Serializer;
 
 namespace Atsc3Xpress
 {
@@ -158,7 +158,7 @@ namespace Atsc3Xpress
             pars.m_Signaling.m_Lmt.m_KoreanMode = chbKoreanMode.Checked;
             // Per-PLP LMT parameters are copied from the subframe controls only in manual mode; in
             // other modes the values already in signalingInfo are kept.
-            if (pars.m_Signaling.m_Lmt.m_GenerationMode == tLmtGenMode.Manual)
+            if (pars.m_Signaling.m_Lmt.m_GenerationMode == tLmtGenMode.LMT_GENMODE_MANUAL)
                 pars.m_Signaling.m_Lmt.m_Plps = this.subframeParams1.GetSubframeLmtPars();
             TOutputPars outpPars = GetOutputSettings();
             TChanModParams chanModPars = chModControl1.GetChanModSettings();
@@ -184,6 +184,97 @@ namespace Atsc3Xpress
             bool hasErrors = (bool)e.UserState;
             if (hasErrors)
                 lblGenerationErrors.Visible = true;
+        }
+
+        /// <summary>
+        /// Back to idle when the generation has ended: the result (or the error) in the status
+        /// strip, the stop confirmed to a "-stop" request, and the program closed when it runs
+        /// with exit-on-stop.
+        /// </summary>
+        private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            m_GeneratorState = GenState.Idle;
+            m_BackgroundThreadRunning = false;
+            tsButtonGenerate.Enabled = m_FrameInfo != null;
+            tsMenuItemGenIq.Enabled = m_FrameInfo != null;
+            tsButtonCancelIq.Enabled = false;
+            tsMenuItemCancelIq.Enabled = false;
+            tsProgressBarIq.Visible = false;
+            tlProgress.Visible = false;
+            lbTotTime.Visible = false;
+            tbTotTime.Visible = false;
+
+            toolStripStatusLabel1.Font = statusStrip1.Font;
+            if (e.Error != null)
+            {
+                toolStripStatusLabel1.ForeColor = Color.Red;
+                toolStripStatusLabel1.Text = "Generation failed: " + e.Error.Message;
+            }
+            else
+            {
+                Atsc3EncodeResult result = (Atsc3EncodeResult)e.Result;
+                toolStripStatusLabel1.ForeColor = result.Status == Atsc3EncodeResult.EncodeStatus.Error ? Color.Red : SystemColors.ControlText;
+                toolStripStatusLabel1.Text = result.Message;
+            }
+
+            try
+            {
+                m_SemCancelGenConf.Release();
+            }
+            catch (SemaphoreFullException)
+            {
+            }
+
+            if (m_ExitOnStop)
+                Close();
+        }
+
+        /// <summary>
+        /// "-cfa file": writes the ATSC 3.0 settings of a configuration file as the driver's XML
+        /// text, beside the file (name.dtapi.xml).
+        /// </summary>
+        public static unsafe void ConvertToDtapiXml(string filename)
+        {
+            Dtapi.DtAtsc3Pars dtPars = new Dtapi.DtAtsc3Pars();
+            try
+            {
+                TModParams pars = new TModParams();
+                pars.FromXmlParams((ModulationParameters)new Atsc3XpressSerializer().ReadConfig(filename, typeof(ModulationParameters)));
+                Convert2DtPars.TAtsc3ParsToDtapi(pars.Atsc3Params, &dtPars);
+                File.WriteAllText(Path.ChangeExtension(filename, ".dtapi.xml"), dtPars.ToXml());
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                dtPars.Free();
+            }
+        }
+
+        /// <summary>
+        /// "-cfx file": makes a configuration file from the driver's XML text, beside the file
+        /// (name.xa3), with the default output settings and channel models.
+        /// </summary>
+        public static unsafe void ConvertFromDtapiXml(string filename)
+        {
+            Dtapi.DtAtsc3Pars dtPars = new Dtapi.DtAtsc3Pars();
+            try
+            {
+                dtPars.FromXml(File.ReadAllText(filename));
+                TModParams pars = new TModParams();
+                Convert2DtPars.TAtsc3ParsFromDtapi(pars.Atsc3Params, &dtPars);
+                new Atsc3XpressSerializer().WriteConfig(Path.ChangeExtension(filename, ".xa3"), pars.ToXmlParams(), typeof(ModulationParameters));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                dtPars.Free();
+            }
         }
 
         private void OnShowAboutInfo(object sender, EventArgs e)
@@ -256,18 +347,18 @@ namespace Atsc3Xpress
             try
             {
                 LoadFile(filename);
-                if (tsButtonGenerate.Enabled == true)
+                // Only a file that loaded is run; after an error the window stays with what it had.
+                if (tsButtonGenerate.Enabled == true && m_CurrentFile == filename)
                 {
                     TOutputPars outpPars = GetOutputSettings();
                     bool indeterminate = false;
-                    // IQ file formats show a percentage progress bar. TS output formats run
+                    // IQ file formats show a percentage progress bar. RF and ASI output run
                     // without a fixed end, so elapsed time is shown instead. Other formats leave
                     // the state unchanged and fall through to the elapsed-time display.
                     switch (outpPars.IqFormat)
                     {
-                        case tIqFormat.Blocks_Point_p3beta:
-                        case tIqFormat.Default:
-                        case tIqFormat.Default_4SAMP:
+                        case tIqFormat.IQ_DISK_DATA_F32_CPX_COMPR:
+                        case tIqFormat.IQ_DISK_DATA_F64_CPX_COMPR:
                             m_GeneratorState = GenState.IqGen;
                             indeterminate = true;
                             tsProgressBarIq.Value = 0;
@@ -280,8 +371,8 @@ namespace Atsc3Xpress
                             tbTotTime.Visible = false;
                             break;
 
-                        case tIqFormat.TS_BBframe:
-                        case tIqFormat.TS_MPEGTStimestamp:
+                        case tIqFormat.IQ_OUTPUT_RF:
+                        case tIqFormat.IQ_OUTPUT_ASI_188:
                             m_GeneratorState = GenState.RfGen;
                             indeterminate = false;
                             break;
