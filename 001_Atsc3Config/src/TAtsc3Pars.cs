@@ -123,9 +123,6 @@ namespace Atsc3Config
 					return false;
 			}
 
-			// Two missing signalings are equal; one missing signaling is a difference.
-			if (m_Signaling == null || config.m_Signaling == null)
-				return m_Signaling == config.m_Signaling;
 			return m_Signaling.Equals(config.m_Signaling);
 		}
 
@@ -166,7 +163,7 @@ namespace Atsc3Config
 			for (int i = 0; i < pars.m_Subframes.Count; i++)
 				m_Subframes.Add(new TAtsc3SubframePars().op_Assign(pars.m_Subframes[i]));
 
-			m_Signaling = pars.m_Signaling != null ? new TSignaling().op_Assign(pars.m_Signaling) : null;
+			m_Signaling = new TSignaling().op_Assign(pars.m_Signaling);
 
 			return this;
 		}
@@ -181,8 +178,7 @@ namespace Atsc3Config
 
 			for (int i = 0; i < m_Subframes.Count; i++)
 				extPars.Subframe.Add(m_Subframes[i].ToXmlParams());
-			if (m_Signaling != null)
-				extPars.Signaling = m_Signaling.ToXmlParams();
+			extPars.Signaling = m_Signaling.ToXmlParams();
 
 			extPars.bandwidth = m_Bandwidth;
 			extPars.minor_version = m_MinorVersion;
@@ -227,8 +223,6 @@ namespace Atsc3Config
 			}
 			if (extPars._Signaling != null)
 				m_Signaling.FromXmlParams(extPars._Signaling);
-			else
-				m_Signaling = null;
 
 			m_Bandwidth = extPars.bandwidth;
 			m_MinorVersion = extPars.minor_version;

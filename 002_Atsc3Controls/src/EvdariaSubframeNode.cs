@@ -291,6 +291,7 @@ namespace Atsc3Controls
 
         public void UpdateSubItems()
         {
+            UpdateMisoSubItems(m_SubframeParams);
         }
 
         private void OnCRedChanged( object sender, ValueChangedEventArgs e)

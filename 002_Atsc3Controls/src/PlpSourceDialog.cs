@@ -1865,7 +1865,7 @@ namespace Atsc3Controls
 				{
 					plp_file = new TPlpInPcapFile();
 					plp_file.Filename = Filename;
-					if ( chbEnableIpFilter != null )
+					if ( chbEnableIpFilter.Checked )
 					{
 						filter_addr = null;
 						bool state = false;

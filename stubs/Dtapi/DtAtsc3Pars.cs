@@ -368,12 +368,14 @@ namespace Dtapi
             return doc.OuterXml;
         }
 
-        /// <summary>Reads a set that ToXml wrote; the lists are allocated anew.</summary>
+        /// <summary>Reads a set that ToXml wrote; the lists are allocated anew. Another root is refused.</summary>
         public unsafe void FromXml(string xml)
         {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xml);
             XmlElement root = doc.DocumentElement;
+            if (root.Name != "DtAtsc3Pars")
+                throw new XmlException("Not a DtAtsc3Pars document: the root element is <" + root.Name + ">");
             Free();
             this = ReadFields<DtAtsc3Pars>(root);
             XmlNodeList subframes = root.SelectNodes("DtAtsc3SubframePars");

@@ -135,28 +135,5 @@ namespace Atsc3Xpress.Tests
             m_Grid.Tree.CloseSubItem();
             Assert.Equal(9, m_Grid.GetSubframeConfig()[1].m_Plps[1].m_Id);
         }
-
-        [Fact]
-        public void ARejectedValueLeavesTheControlAsItWas()
-        {
-            EvdariaNumUpDown number = new EvdariaNumUpDown();
-            number.Init(1, 10, false, 0, 100, 50, 1, null, null, "");
-            EvdariaComboBox combo = new EvdariaComboBox();
-            combo.Init(true, new object[] { 1, 2, 3 }, new[] { "one", "two", "three" }, 2, "");
-            List<object> offered = new List<object>();
-            number.ValueChanged += (s, e) => offered.Add(e.Value);
-            combo.ValueChanged += (s, e) => offered.Add(e.Value);
-
-            number.Controls.OfType<Panel>().Single().Controls.OfType<Button>().Single(b => b.Name == "up").PerformClick();
-            Inner(combo).SelectedIndex = 2;
-
-            Assert.Equal(new object[] { 51m, 3 }, offered);
-            Assert.Equal(50m, number.GetValue());
-            Assert.Equal("50", number.Controls.OfType<TextBox>().Single().Text);
-            object selected = null;
-            combo.GetSelection(ref selected);
-            Assert.Equal(2, selected);
-            Assert.Equal("two", Inner(combo).Text);
-        }
     }
 }

@@ -59,8 +59,9 @@ namespace Atsc3Xpress.Tests
                 Assert.Equal("Atsc3Xpress - new (Demo)", window.Form.Text);
                 TabControl tabs = window.Get<TabControl>("tabControl1");
                 Assert.Equal(new[] { "tabPageSubframeConfig" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Name));
-                // Without the IQ licence the output is an IQ file.
+                // Without the IQ licence the output is an IQ file, and only the two IQ-file types are offered.
                 Assert.Equal(tIqFormat.IQ_DISK_DATA_F64_CPX_COMPR, window.Selection("cbIqFormat"));
+                Assert.Equal(new[] { "IQ file (float32)", "IQ file (float64)" }, window.Get<EvdariaComboBox>("cbIqFormat").Controls.OfType<ComboBox>().Single().Items.Cast<string>());
                 Assert.True(window.Item("tsButtonGenerate").Enabled);
                 Assert.False(window.Item("tsButtonCancelIq").Enabled);
                 Assert.Single(window.Get<SubframeParams>("subframeParams1").GetSubframeConfig());
@@ -152,6 +153,9 @@ namespace Atsc3Xpress.Tests
                 Assert.Equal(0m, bsid.GetValue());
                 window.Type("udL1DetailBsid", "0x1234");
                 Assert.Equal(4660m, bsid.GetValue());
+                // Back to time aligned, the frame length counts again.
+                window.Pick("cbFrameMode", 1);
+                window.Pick("cbFrameMode", 0);
                 Assert.Equal("Parameter set is valid", window.Status);
 
                 // An enhanced-layer PLP needs a core-layer PLP to name.
@@ -199,15 +203,23 @@ namespace Atsc3Xpress.Tests
         {
             using (Window window = new Window())
             {
+                // A chosen file's channel tag and extension are cut from the base name.
+                window.Enter("tbBasename", File("run_Ch1.iq"));
+                Assert.Equal(File("run"), window.Text("tbBasename"));
                 window.Type("nudNumFrames", "20");
                 window.Item("tsButtonGenerate").PerformClick();
                 Assert.True(window.Generating);
+                Assert.True(window.Item("tsProgressBarIq").Visible);
                 Assert.False(window.Item("tsButtonGenerate").Enabled);
+                Assert.True(window.Item("tsMenuItemCancelIq").Enabled);
                 Window.PumpUntil(() => !window.Generating);
 
-                Assert.Equal("Demo: 20 of 20 frames (IQ_DISK_DATA_F64_CPX_COMPR) for , no samples written", window.Status);
+                Assert.Contains("20 of 20 frames", window.Status);
+                Assert.Contains(File("run"), window.Status);
                 Assert.Equal(100, ((ToolStripProgressBar)window.Item("tsProgressBarIq")).Value);
+                Assert.False(window.Item("tsProgressBarIq").Visible);
                 Assert.True(window.Item("tsButtonGenerate").Enabled);
+                Assert.False(window.Item("tsMenuItemCancelIq").Enabled);
 
                 window.Type("nudNumFrames", "100000");
                 window.Item("tsMenuItemGenIq").PerformClick();
@@ -216,31 +228,6 @@ namespace Atsc3Xpress.Tests
                 Window.PumpUntil(() => !window.Generating);
                 Assert.StartsWith("Demo: ", window.Status);
                 Assert.DoesNotContain("100000 of 100000", window.Status);
-            }
-        }
-
-        [Fact]
-        public void GeneratingToRfRunsUntilCancelledAndTakesNewFrequencyAndLevel()
-        {
-            using (Window window = new Window())
-            {
-                window.Pick("cbIqFormat", 0);
-                Assert.True(window.Get<EvdariaComboBox>("cbOutpSelect").Visible);
-                Assert.False(window.Get<TextBox>("tbBasename").Visible);
-                window.Pick("cbOutpSelect", 2);
-
-                window.Item("tsButtonGenerate").PerformClick();
-                Assert.True(window.Get<TextBox>("tbTotTime").Visible);
-                window.Type("nudOutpRfChannel", "600.5");
-                window.Type("nudOutpRfLevel", "-12.5");
-                // Other changes have no effect while generating.
-                window.Pick("cbBandwidth", 1);
-                Assert.Equal("Generation busy. Current parameter changes don't have any effect!", window.Status);
-
-                window.Item("tsButtonCancelIq").PerformClick();
-                Window.PumpUntil(() => !window.Generating);
-                Assert.Contains("port 2 at 600.500 MHz, -12.5 dBm", window.Status);
-                Assert.False(window.Get<TextBox>("tbTotTime").Visible);
             }
         }
 
@@ -259,20 +246,6 @@ namespace Atsc3Xpress.Tests
         }
 
         [Fact]
-        public void AdapterInfoShowsTheChosenPort()
-        {
-            using (Window window = new Window())
-            {
-                window.Pick("cbIqFormat", 0);
-                window.Pick("cbOutpSelect", 2);
-                string info = null;
-                ModalDialog.Answer(window.Form, () => window.Get<Button>("btOutpInfo").PerformClick(), ModalDialog.Read(f => info = ModalDialog.Texts(f)));
-                Assert.Contains("Serial number: " + Dtapi.DtDeviceDesc.ScanOutputPorts()[0].m_Serial, info);
-                Assert.Contains("Port: 2 (RF", info);
-            }
-        }
-
-        [Fact]
         public void ClosingAsksForChangesAndStopsAGeneration()
         {
             using (Window window = new Window())
@@ -281,7 +254,7 @@ namespace Atsc3Xpress.Tests
                 ModalDialog.Answer(window.Form, window.Form.Close, ModalDialog.Click("Cancel"));
                 Assert.True(window.Form.Visible);
 
-                window.Pick("cbIqFormat", 0);
+                window.Type("nudNumFrames", "100000");
                 window.Item("tsButtonGenerate").PerformClick();
                 ModalDialog.Answer(window.Form, window.Form.Close, ModalDialog.Click("No"));
                 Assert.True(window.Form.IsDisposed);

@@ -91,6 +91,11 @@ namespace Atsc3Xpress.Tests
 
                 read.Atsc3Params.m_Subframes[1].m_Plps[0].m_PlpMimoPhaseHopping = true;
                 Assert.False(read.Equals(pars));
+
+                // A file without signaling keeps the signaling's defaults.
+                xml.Atsc3._Signaling = null;
+                read.FromXmlParams(xml);
+                Assert.True(read.Atsc3Params.m_Signaling.Equals(new TSignaling()));
             }
             finally
             {

@@ -85,9 +85,17 @@ namespace Atsc3Xpress.Tests
             Raise(box, "OnLeave");
         }
 
-        public static void Raise(Control control, string onEvent)
+        // Types into a text box and leaves it.
+        public void Enter(string textBox, string text)
         {
-            typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+            TextBox box = Get<TextBox>(textBox);
+            box.Text = text;
+            Raise(box, "OnValidating", new System.ComponentModel.CancelEventArgs());
+        }
+
+        public static void Raise(Control control, string onEvent, EventArgs args = null)
+        {
+            typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args ?? EventArgs.Empty });
         }
 
         public static void PumpUntil(Func<bool> done)

@@ -458,9 +458,10 @@ namespace Atsc3Xpress
         // Frame Length mode has been changed
         private void OnFrameModeChanged(object sender, Atsc3Controls.ValueChangedEventArgs e)
         {
-            TAtsc3Pars pars = GetCurrentAtsc3Settings();
-
             tFrameLengthMode mode = (tFrameLengthMode)e.Value;
+            udFrameLength.Enabled = (mode == tFrameLengthMode.FRAME_LENGTH_MODE_INIT);
+
+            TAtsc3Pars pars = GetCurrentAtsc3Settings();
             pars.m_FrameLengthMode = mode;
 
             // Any mode other than INIT forces the length to 0, and the length control is enabled
@@ -471,8 +472,6 @@ namespace Atsc3Xpress
             }
 
             ValidateSettings(pars, GetOutputSettings());
-
-            udFrameLength.Enabled = (pars.m_FrameLengthMode == tFrameLengthMode.FRAME_LENGTH_MODE_INIT);
    
             e.Accepted = true;
         }

@@ -658,9 +658,9 @@ namespace Atsc3Xpress
                 string directory = Path.GetDirectoryName(file);
                 // Path.GetDirectoryName returns an empty string for a bare file name and null for
                 // a root. Indexing either one throws, and the catch then returns "".
-                if (directory[directory.Length - 1] != '\\')
+                if (directory[directory.Length - 1] != Path.DirectorySeparatorChar)
                 {
-                    directory += '\\';
+                    directory += Path.DirectorySeparatorChar;
                 }
                 string fileStem = Path.GetFileNameWithoutExtension(file);
                 // A path with no file name yields "", which callers treat as invalid.

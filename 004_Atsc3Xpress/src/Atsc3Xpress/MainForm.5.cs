@@ -347,8 +347,7 @@ namespace Atsc3Xpress
             try
             {
                 LoadFile(filename);
-                // Only a file that loaded is run; after an error the window stays with what it had.
-                if (tsButtonGenerate.Enabled == true && m_CurrentFile == filename)
+                if (tsButtonGenerate.Enabled == true)
                 {
                     TOutputPars outpPars = GetOutputSettings();
                     bool indeterminate = false;

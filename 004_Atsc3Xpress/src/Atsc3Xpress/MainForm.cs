@@ -323,8 +323,13 @@ namespace Atsc3Xpress
                 new string[] { "Auto", "From PLP sources" }, tLmtGenMode.LMT_GENMODE_AUTO, "Link mapping table generation");
 
             // Output
-            cbIqFormat.Init(true, new object[] { tIqFormat.IQ_OUTPUT_RF, tIqFormat.IQ_OUTPUT_ASI_188, tIqFormat.IQ_DISK_DATA_F32_CPX_COMPR, tIqFormat.IQ_DISK_DATA_F64_CPX_COMPR },
-                new string[] { "RF", "ASI", "IQ file (float32)", "IQ file (float64)" }, tIqFormat.IQ_OUTPUT_RF, "Output type");
+            // Without an IQ licence only the two compressed disk formats (F32 and F64) are offered.
+            if (Atsc3Utils.Module1.IsIqLicensed())
+                cbIqFormat.Init(true, new object[] { tIqFormat.IQ_OUTPUT_RF, tIqFormat.IQ_OUTPUT_ASI_188, tIqFormat.IQ_DISK_DATA_F32_CPX_COMPR, tIqFormat.IQ_DISK_DATA_F64_CPX_COMPR },
+                    new string[] { "RF", "ASI", "IQ file (float32)", "IQ file (float64)" }, tIqFormat.IQ_OUTPUT_RF, "Output type");
+            else
+                cbIqFormat.Init(true, new object[] { tIqFormat.IQ_DISK_DATA_F32_CPX_COMPR, tIqFormat.IQ_DISK_DATA_F64_CPX_COMPR },
+                    new string[] { "IQ file (float32)", "IQ file (float64)" }, tIqFormat.IQ_DISK_DATA_F64_CPX_COMPR, "Output type");
             List<object> ports = new List<object> { new PortId(-1, -1) };
             List<string> portLabels = new List<string> { "None" };
             foreach (Dtapi.DtOutputPort port in Dtapi.DtDeviceDesc.ScanOutputPorts())
