@@ -113,32 +113,33 @@ namespace Atsc3Controls
             Clear();
 
             ChModNode root = new ChModNode((m_Channel == 0 ? "Channel 1" : "MIMO channel 2") + " fading");
-            root.AddCheckBox(m_Params.Enabled, true, "Enable channel modelling", on => { m_Params.Enabled = on; });
+            root.AddCheckBox(m_Params.Enabled, true, "Enable channel modelling");
+            root.CheckedChanged += OnEnableChanged;
 
             ChModNode noise = new ChModNode("Noise");
-            noise.AddCheckBox(m_Params.SnrDbEnabled, true, "Add noise", on => { m_Params.SnrDbEnabled = on; });
-            noise.AddNumber(ColSnr, m_Params.SnrDb, -20, 60, true, "Signal to noise ratio [dB]", v => { m_Params.SnrDb = v; });
+            noise.AddCheckBox(m_Params.SnrDbEnabled, true, "Add noise");
+            noise.CheckedChanged += OnNoiseOnChanged;
+            noise.AddNumber(ColSnr, m_Params.SnrDb, -20, 60, true, "Signal to noise ratio [dB]").ValueChanged += OnSnrChanged;
             root.Nodes.Add(noise);
 
             if (m_MimoChanMod)
             {
                 ChModNode xpd = new ChModNode("Cross-polar distortion");
-                xpd.AddCheckBox(m_Params.XpdEnabled, true, "Enable the 2x2 distortion matrix between the MIMO channels", on => { m_Params.XpdEnabled = on; });
+                xpd.AddCheckBox(m_Params.XpdEnabled, true, "Enable the 2x2 distortion matrix between the MIMO channels");
+                xpd.CheckedChanged += OnXpdOnChanged;
                 for (int i = 0; i < 4; i++)
                 {
-                    int element = i;
                     ChModNode node = new ChModNode(XpdNames[i]);
-                    node.AddNumber(ColAmp, m_Params.XpdMatrix[i].Amp, 0, 10, true, "Amplitude",
-                        v => { m_Params.XpdMatrix[element] = new TPolar(v, m_Params.XpdMatrix[element].Phase); });
-                    node.AddNumber(ColPhase, m_Params.XpdMatrix[i].Phase, -360, 360, true, "Phase [deg]",
-                        v => { m_Params.XpdMatrix[element] = new TPolar(m_Params.XpdMatrix[element].Amp, v); });
+                    node.AddNumber(ColAmp, m_Params.XpdMatrix[i].Amp, 0, 10, true, "Amplitude").ValueChanged += OnXpdAmpChanged;
+                    node.AddNumber(ColPhase, m_Params.XpdMatrix[i].Phase, -360, 360, true, "Phase [deg]").ValueChanged += OnXpdPhaseChanged;
                     xpd.Nodes.Add(node);
                 }
                 root.Nodes.Add(xpd);
             }
 
             m_MultiPathNode = new ChModNode("Multipath");
-            m_MultiPathNode.AddCheckBox(m_Params.PathsEnabled, m_MultiPathChanMod, "Enable the transmit paths", on => { m_Params.PathsEnabled = on; });
+            m_MultiPathNode.AddCheckBox(m_Params.PathsEnabled, m_MultiPathChanMod, "Enable the transmit paths");
+            m_MultiPathNode.CheckedChanged += OnPathsOnChanged;
             for (int i = 0; i < m_Params.TxmitPaths.Count; i++)
             {
                 TChModPathParams path = (TChModPathParams)m_Params.TxmitPaths[i];
@@ -147,12 +148,12 @@ namespace Atsc3Controls
                 EvdariaSubItemCmPathType type = new EvdariaSubItemCmPathType(node, path.Type, 140, "Fading of the path");
                 type.ShowControl = false;
                 type.Enabled = m_MultiPathChanMod;
-                type.ValueChanged += (s, e) => { path.Type = (tCmType)e.Value; e.Accepted = true; Changed(); };
+                type.ValueChanged += OnPathTypeChanged;
                 node.SubItems[ColType] = type;
-                node.AddNumber(ColAtten, path.AttenDb, 0, 80, m_MultiPathChanMod, "Attenuation [dB]", v => { path.AttenDb = v; });
-                node.AddNumber(ColDelay, path.DelayUs, 0, 10000, m_MultiPathChanMod, "Delay [us]", v => { path.DelayUs = v; });
-                node.AddNumber(ColPhase, path.PhaseDeg, -360, 360, m_MultiPathChanMod, "Phase [deg]", v => { path.PhaseDeg = v; });
-                node.AddNumber(ColSpeed, path.SpeedKmph, 0, 1000, m_MultiPathChanMod, "Speed [km/h]", v => { path.SpeedKmph = v; ShowDoppler(); });
+                node.AddNumber(ColAtten, path.AttenDb, 0, 80, m_MultiPathChanMod, "Attenuation [dB]").ValueChanged += OnPathAttenChanged;
+                node.AddNumber(ColDelay, path.DelayUs, 0, 10000, m_MultiPathChanMod, "Delay [us]").ValueChanged += OnPathDelayChanged;
+                node.AddNumber(ColPhase, path.PhaseDeg, -360, 360, m_MultiPathChanMod, "Phase [deg]").ValueChanged += OnPathPhaseChanged;
+                node.AddNumber(ColSpeed, path.SpeedKmph, 0, 1000, m_MultiPathChanMod, "Speed [km/h]").ValueChanged += OnPathSpeedChanged;
                 node.SubItems[ColDoppler] = new EvdariaSubItemItemInfo(node, "", 80);
                 m_MultiPathNode.Nodes.Add(node);
             }
@@ -169,6 +170,97 @@ namespace Atsc3Controls
             }
             ShowDoppler();
             treeListView1.ResumeUpdate();
+        }
+
+        private void OnEnableChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_Params.Enabled = (bool)e.Value;
+            e.Accepted = true;
+            Changed();
+        }
+
+        private void OnNoiseOnChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_Params.SnrDbEnabled = (bool)e.Value;
+            e.Accepted = true;
+            Changed();
+        }
+
+        private void OnSnrChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_Params.SnrDb = decimal.ToDouble((decimal)e.Value);
+            e.Accepted = true;
+            Changed();
+        }
+
+        private void OnXpdOnChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_Params.XpdEnabled = (bool)e.Value;
+            e.Accepted = true;
+            Changed();
+        }
+
+        // The element of the distortion matrix is the row's place under the distortion row.
+        private void OnXpdAmpChanged(object sender, ValueChangedEventArgs e)
+        {
+            TreeListViewNode node = ((TreeListViewSubItem)sender).Parent;
+            int element = node.Parent.Nodes.IndexOf(node);
+            m_Params.XpdMatrix[element] = new TPolar(decimal.ToDouble((decimal)e.Value), m_Params.XpdMatrix[element].Phase);
+            e.Accepted = true;
+            Changed();
+        }
+
+        private void OnXpdPhaseChanged(object sender, ValueChangedEventArgs e)
+        {
+            TreeListViewNode node = ((TreeListViewSubItem)sender).Parent;
+            int element = node.Parent.Nodes.IndexOf(node);
+            m_Params.XpdMatrix[element] = new TPolar(m_Params.XpdMatrix[element].Amp, decimal.ToDouble((decimal)e.Value));
+            e.Accepted = true;
+            Changed();
+        }
+
+        private void OnPathsOnChanged(object sender, ValueChangedEventArgs e)
+        {
+            m_Params.PathsEnabled = (bool)e.Value;
+            e.Accepted = true;
+            Changed();
+        }
+
+        // The path of a cell is the one its row holds.
+        private void OnPathTypeChanged(object sender, ValueChangedEventArgs e)
+        {
+            ((ChModNode)((TreeListViewSubItem)sender).Parent).Path.Type = (tCmType)e.Value;
+            e.Accepted = true;
+            Changed();
+        }
+
+        private void OnPathAttenChanged(object sender, ValueChangedEventArgs e)
+        {
+            ((ChModNode)((TreeListViewSubItem)sender).Parent).Path.AttenDb = decimal.ToDouble((decimal)e.Value);
+            e.Accepted = true;
+            Changed();
+        }
+
+        private void OnPathDelayChanged(object sender, ValueChangedEventArgs e)
+        {
+            ((ChModNode)((TreeListViewSubItem)sender).Parent).Path.DelayUs = decimal.ToDouble((decimal)e.Value);
+            e.Accepted = true;
+            Changed();
+        }
+
+        private void OnPathPhaseChanged(object sender, ValueChangedEventArgs e)
+        {
+            ((ChModNode)((TreeListViewSubItem)sender).Parent).Path.PhaseDeg = decimal.ToDouble((decimal)e.Value);
+            e.Accepted = true;
+            Changed();
+        }
+
+        private void OnPathSpeedChanged(object sender, ValueChangedEventArgs e)
+        {
+            ((ChModNode)((TreeListViewSubItem)sender).Parent).Path.SpeedKmph = decimal.ToDouble((decimal)e.Value);
+            e.Accepted = true;
+            ShowDoppler();
+            Changed();
         }
 
         // The Doppler shift of each path: speed over the speed of light, times the RF frequency.
@@ -190,22 +282,45 @@ namespace Atsc3Controls
                 return;
 
             ToolStripMenuItem add = new ToolStripMenuItem("Add path");
-            add.Click += (s, e) => { m_Params.TxmitPaths.Add(new TChModPathParams()); Rebuild(); Changed(); };
+            add.Click += OnAddPathClick;
             contextMenuStrip.Items.Add(add);
             if (chModNode.Path != null)
             {
                 ToolStripMenuItem remove = new ToolStripMenuItem("Remove path");
-                remove.Click += (s, e) => { m_Params.TxmitPaths.Remove(chModNode.Path); Rebuild(); Changed(); };
+                remove.Tag = chModNode.Path;
+                remove.Click += OnRemovePathClick;
                 contextMenuStrip.Items.Add(remove);
             }
         }
 
-        // A row of the model; its cells call back when the user changes them.
+        private void OnAddPathClick(object sender, EventArgs e)
+        {
+            m_Params.TxmitPaths.Add(new TChModPathParams());
+            Rebuild();
+            Changed();
+        }
+
+        // The menu item holds the path of the row it was opened on.
+        private void OnRemovePathClick(object sender, EventArgs e)
+        {
+            m_Params.TxmitPaths.Remove(((ToolStripMenuItem)sender).Tag);
+            Rebuild();
+            Changed();
+        }
+
+        // A row of the model; a path's row holds its path. Toggling the check box raises CheckedChanged
+        // with the new state.
         private class ChModNode : EvdariaConfigNode
         {
-            private Action<bool> m_OnToggle;
+            private TChModPathParams m_Path;
 
-            public TChModPathParams Path;
+            public event ValueChangedEventHandler CheckedChanged;
+
+            public TChModPathParams Path
+            {
+                get { return m_Path; }
+                set { m_Path = value; }
+            }
 
             public ChModNode(string label)
             {
@@ -215,26 +330,20 @@ namespace Atsc3Controls
                 SubItems[ColItem] = new EvdariaSubItemItemInfo(this, label, 170);
             }
 
-            public void AddCheckBox(bool value, bool enabled, string toolTip, Action<bool> onToggle)
+            public void AddCheckBox(bool value, bool enabled, string toolTip)
             {
                 EvdariaSubItemCheckBox checkBox = new EvdariaSubItemCheckBox(this, value, 40, toolTip);
                 checkBox.Enabled = enabled;
                 SubItems[ColOn] = checkBox;
-                m_OnToggle = onToggle;
             }
 
-            public void AddNumber(int column, double value, double min, double max, bool enabled, string toolTip, Action<double> onChange)
+            public EvdariaSubItemUpDownDouble AddNumber(int column, double value, double min, double max, bool enabled, string toolTip)
             {
                 EvdariaSubItemUpDownDouble number = new EvdariaSubItemUpDownDouble(this, value, min, max, 70, toolTip);
                 number.ShowControl = false;
                 number.Enabled = enabled;
-                number.ValueChanged += (s, e) =>
-                {
-                    onChange(decimal.ToDouble((decimal)e.Value));
-                    e.Accepted = true;
-                    ((ChModControl)TreeListView.Parent).Changed();
-                };
                 SubItems[column] = number;
+                return number;
             }
 
             public override void LeftMouseClicked(int column)
@@ -248,8 +357,10 @@ namespace Atsc3Controls
                 if (column != ColOn || checkBox == null || !checkBox.Enabled)
                     return false;
                 checkBox.CheckState = !checkBox.CheckState;
-                m_OnToggle(checkBox.CheckState);
-                ((ChModControl)TreeListView.Parent).Changed();
+                ValueChangedEventArgs e = new ValueChangedEventArgs();
+                e.Value = checkBox.CheckState;
+                if (CheckedChanged != null)
+                    CheckedChanged(this, e);
                 return true;
             }
         }

@@ -18,8 +18,8 @@ namespace Atsc3Controls
             m_TextBox = new TextBox();
             m_TextBox.Dock = DockStyle.Fill;
             m_TextBox.BackColor = BackGroundColor;
-            m_TextBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) EndEdit(); };
-            m_TextBox.Leave += (s, e) => EndEdit();
+            m_TextBox.KeyDown += OnTextBoxKeyDown;
+            m_TextBox.Leave += OnTextBoxLeave;
             Controls.Add(m_TextBox);
             ShowAddress();
         }
@@ -42,6 +42,17 @@ namespace Atsc3Controls
             ip1 = m_Ip[1];
             ip2 = m_Ip[2];
             ip3 = m_Ip[3];
+        }
+
+        private void OnTextBoxKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+                EndEdit();
+        }
+
+        private void OnTextBoxLeave(object sender, EventArgs e)
+        {
+            EndEdit();
         }
 
         private void EndEdit()

@@ -46,15 +46,15 @@ namespace Atsc3Controls
                 button.Paint += OnButtonPaint;
                 buttons.Controls.Add(button);
             }
-            m_UpButton.Click += (s, e) => Step(m_SmallStep);
-            m_DownButton.Click += (s, e) => Step(-m_SmallStep);
+            m_UpButton.Click += OnUpButtonClick;
+            m_DownButton.Click += OnDownButtonClick;
 
             m_TextBox = new TextBox();
             m_TextBox.Dock = DockStyle.Fill;
             m_TextBox.TextAlign = HorizontalAlignment.Right;
             m_TextBox.BackColor = BackGroundColor;
             m_TextBox.KeyDown += OnTextBoxKeyDown;
-            m_TextBox.Leave += (s, e) => EndEdit();
+            m_TextBox.Leave += OnTextBoxLeave;
 
             Controls.Add(m_TextBox);
             Controls.Add(buttons);
@@ -100,6 +100,21 @@ namespace Atsc3Controls
             max = m_Max;
             value = m_Value;
             scale = m_Scale;
+        }
+
+        private void OnUpButtonClick(object sender, EventArgs e)
+        {
+            Step(m_SmallStep);
+        }
+
+        private void OnDownButtonClick(object sender, EventArgs e)
+        {
+            Step(-m_SmallStep);
+        }
+
+        private void OnTextBoxLeave(object sender, EventArgs e)
+        {
+            EndEdit();
         }
 
         // Takes the typed text.

@@ -27,8 +27,8 @@ namespace Atsc3Controls
             m_Editor.Width = width;
             m_Editor.MaxLength = maxLength;
             m_Editor.TextAlign = alignment;
-            m_Editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ((IEvdariaSubItemEditor)this).EndEdit(); };
-            m_Editor.Leave += (s, e) => ((IEvdariaSubItemEditor)this).EndEdit();
+            m_Editor.KeyDown += OnEditorKeyDown;
+            m_Editor.Leave += OnEditorLeave;
             m_ToolTip = new ToolTip();
             m_ToolTip.SetToolTip(m_Editor, toolTipTxt);
             m_TextValue = initText;
@@ -96,6 +96,17 @@ namespace Atsc3Controls
         {
             m_Editor.Text = GetTextForTextBox();
             return m_Editor;
+        }
+
+        private void OnEditorKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+                ((IEvdariaSubItemEditor)this).EndEdit();
+        }
+
+        private void OnEditorLeave(object sender, EventArgs e)
+        {
+            ((IEvdariaSubItemEditor)this).EndEdit();
         }
 
         void IEvdariaSubItemEditor.EndEdit()

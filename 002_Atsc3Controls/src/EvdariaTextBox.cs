@@ -17,8 +17,8 @@ namespace Atsc3Controls
             m_TextBox = new TextBox();
             m_TextBox.Dock = DockStyle.Fill;
             m_TextBox.BackColor = BackGroundColor;
-            m_TextBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) EndEdit(); };
-            m_TextBox.Leave += (s, e) => EndEdit();
+            m_TextBox.KeyDown += OnTextBoxKeyDown;
+            m_TextBox.Leave += OnTextBoxLeave;
             Controls.Add(m_TextBox);
         }
 
@@ -32,6 +32,17 @@ namespace Atsc3Controls
         {
             get { return m_Text; }
             set { m_Text = value ?? ""; if (m_TextBox != null) m_TextBox.Text = m_Text; }
+        }
+
+        private void OnTextBoxKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+                EndEdit();
+        }
+
+        private void OnTextBoxLeave(object sender, EventArgs e)
+        {
+            EndEdit();
         }
 
         private void EndEdit()
