@@ -279,8 +279,9 @@ namespace Atsc3Controls
             if (parent != null)
                 parent.CreateContextMenu(contextMenuStrip, column, this);
 
-            // insert PLP
-            if ((ContextMenuNode != null) && (ContextMenuNode.GetType() == typeof(EvdariaPlpNode)))
+            // insert PLP, offered only while below the limit on pipes and a PLP ID is free
+            bool bCanInsert = (Nodes.Count < MaxNumPlps) && EvdariaPlpNode.HasFreePlpId();
+            if ((ContextMenuNode != null) && (ContextMenuNode.GetType() == typeof(EvdariaPlpNode)) && bCanInsert)
             {
                 ToolStripMenuItem insertPlpAboveMenuItem = new ToolStripMenuItem();
                 insertPlpAboveMenuItem.Text = "Insert PLP above";
@@ -292,7 +293,7 @@ namespace Atsc3Controls
                 insertPlpBelowMenuItem.Click += new EventHandler(OnInsertPlpBelowClick);
                 contextMenuStrip.Items.Add(insertPlpBelowMenuItem);
             }
-            else
+            else if (bCanInsert)
             {
                 ToolStripMenuItem insertPlpMenuItem = new ToolStripMenuItem();
                 insertPlpMenuItem.Text = "Insert PLP";

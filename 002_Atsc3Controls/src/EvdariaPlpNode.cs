@@ -257,6 +257,17 @@ namespace Atsc3Controls
 
         //-----------------------------------------------------------------------
 
+        /// <summary>
+        /// True while a PLP ID is free, so that one more node can be made without GetFreePlpId
+        /// throwing.
+        /// </summary>
+        public static bool HasFreePlpId()
+        {
+            return (null == EvdariaPlpNode.PlpIds) || Array.Exists(EvdariaPlpNode.PlpIds, count => count <= 0);
+        }
+
+        //-----------------------------------------------------------------------
+
         private bool AllocPlpId(int id)
         {
             // Returns true only if the ID was free. The count is incremented either way, so every
@@ -535,7 +546,9 @@ namespace Atsc3Controls
         {
             // The ID must be returned while m_PlpParams still holds it. ResetToDispose replaces
             // the parameters with ID 0, so returning afterwards would decrement slot 0 instead.
-            this.ReturnPlpId(m_PlpParams.m_Id);
+            // A node whose constructor found no free ID holds none.
+            if (m_PlpParams != null)
+                this.ReturnPlpId(m_PlpParams.m_Id);
 
             // Entries are removed from the front and disposed only after removal, so the
             // collection never holds a disposed sub item.

@@ -615,8 +615,8 @@ namespace Atsc3Controls
 
         /// <summary>
         /// Rebuilt each time the menu opens. Insert items are offered only on a subframe row and
-        /// add only elsewhere, and both only while below the row limit. Clear is always offered,
-        /// remove only on a subframe row.
+        /// add only elsewhere, and both only while below the row limit and a PLP ID is free for
+        /// the new subframe's PLP. Clear is always offered, remove only on a subframe row.
         /// </summary>
         protected override void CreateContextMenu(ContextMenuStrip contextMenuStrip, EvdariaConfigNode node)
         {
@@ -624,7 +624,8 @@ namespace Atsc3Controls
 
             contextMenuStrip.Items.Clear(); // Clear the context menu
 
-            if ((node != null) && (node.GetType() == typeof(EvdariaSubframeNode)) && (treeListView1.Nodes.Count < MaxNumSubframes))
+            bool bCanAdd = (treeListView1.Nodes.Count < MaxNumSubframes) && EvdariaPlpNode.HasFreePlpId();
+            if ((node != null) && (node.GetType() == typeof(EvdariaSubframeNode)) && bCanAdd)
             {
                 ToolStripMenuItem aboveMenuItem = new ToolStripMenuItem();
                 aboveMenuItem.Text = "Insert subframe above";
@@ -636,7 +637,7 @@ namespace Atsc3Controls
                 belowMenuItem.Click += OnInsertSubframeBelowClick;
                 contextMenuStrip.Items.Add(belowMenuItem);
             }
-            else if (treeListView1.Nodes.Count < MaxNumSubframes)
+            else if (bCanAdd)
             {
                 ToolStripMenuItem addMenuItem = new ToolStripMenuItem();
                 addMenuItem.Text = "Add subframe";
@@ -823,17 +824,16 @@ namespace Atsc3Controls
         }
 
         /// <summary>
-        /// Swaps the row with the one below it. The last row does nothing.
+        /// Swaps the row with the one below it. The last row and a node not found in the grid
+        /// (index -1) do nothing.
         /// </summary>
         private void MoveDownItem(EvdariaConfigNode node)
         {
             int idx;
 
-            // A node that is not found gives -1 and still passes the bound check below, so callers
-            // should pass a row from this grid.
             idx = treeListView1.Nodes.IndexOf(node);
 
-            if (idx < treeListView1.Nodes.Count - 1)
+            if ((idx >= 0) && (idx < treeListView1.Nodes.Count - 1))
             {
                 treeListView1.SuspendUpdate();
                 EvdariaConfigNode node1;

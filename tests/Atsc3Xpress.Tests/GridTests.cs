@@ -21,6 +21,15 @@ namespace Atsc3Xpress.Tests
             Tree.OpenSubItem(node.SubItems[column], true);
             return (T)node.SubItems[column].Control;
         }
+
+        // The entries of the context menu a right-click on the node opens.
+        public string[] Menu(EvdariaConfigNode node)
+        {
+            ContextMenuStrip menu = new ContextMenuStrip();
+            CreateContextMenu(menu, node);
+            node.CreateContextMenu(menu, 1, null);
+            return menu.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+        }
     }
 
     public class GridTests : IDisposable
@@ -86,6 +95,11 @@ namespace Atsc3Xpress.Tests
             Assert.Equal(3, m_Grid.GetSubframeConfig().Count);
             Assert.Equal(1, changes);
 
+            // Move down with a PLP row selected moves nothing.
+            m_Grid.Tree.SelectedNode = m_Grid.Tree.Nodes[0].Nodes[0].Nodes[0];
+            m_Grid.MoveDownItem();
+            Assert.Equal(tFftSize.Mode8K, m_Grid.GetSubframeConfig()[0].m_FftSize);
+
             m_Grid.Tree.SelectedNode = m_Grid.Tree.Nodes[0];
             m_Grid.RemoveItem();
             List<TAtsc3SubframePars> left = m_Grid.GetSubframeConfig();
@@ -116,6 +130,23 @@ namespace Atsc3Xpress.Tests
             Assert.True(read.m_Plps[1].m_PlpMimo);
             Assert.Equal(123, read.m_NumOfdmSymbols);
             Assert.Equal("Mixed", subframe.SubItems[21].Text);
+        }
+
+        [Fact]
+        public void NoPlpOrSubframeIsOfferedOnceAllPlpIdsAreHeld()
+        {
+            List<TAtsc3SubframePars> set = TwoSubframes();
+            m_Grid.SetSubframeConfig(set);
+            Assert.Contains("Insert PLP below", m_Grid.Menu((EvdariaConfigNode)m_Grid.Tree.Nodes[1].Nodes[0].Nodes[1]));
+
+            // 64 PLPs over the two subframes hold every PLP ID.
+            for (int id = 3; id < 64; id++)
+                set[id % 2].m_Plps.Add(new TAtsc3PlpPars(id));
+            m_Grid.SetSubframeConfig(set);
+            string[] menu = m_Grid.Menu((EvdariaConfigNode)m_Grid.Tree.Nodes[1].Nodes[0].Nodes[1]);
+            Assert.DoesNotContain("Insert PLP below", menu);
+            Assert.DoesNotContain("Add subframe", menu);
+            Assert.Contains("Remove PLP", menu);
         }
 
         [Fact]

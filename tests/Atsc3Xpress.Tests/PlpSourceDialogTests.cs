@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Windows.Forms;
 using Atsc3Config;
 using Atsc3Controls;
 using Atsc3Utils;
@@ -49,6 +50,21 @@ namespace Atsc3Xpress.Tests
 
                 Assert.Equal(source.GetType(), read.GetType());
                 Assert.True(read.Equals(source));
+            }
+        }
+
+        [Fact]
+        public void AFileSourceWithFilteringOffTakesNoStreams()
+        {
+            using (PlpSourceDialog dialog = new PlpSourceDialog("PLP Source Selection"))
+            {
+                TPlpInIp ip = new TPlpInIp();
+                ip.m_IpDests.Add(new TIpAddress(Ip(239, 1, 1, 1), 5000));
+                dialog.SetPlpSource(ip);
+                // The stream row stays ticked from the IP source; filtering is left off.
+                ((RadioButton)dialog.Controls.Find("rbFile", true)[0]).Checked = true;
+
+                Assert.Empty(((TPlpInPcapFile)dialog.GetPlpSource()).IpFilter);
             }
         }
     }
