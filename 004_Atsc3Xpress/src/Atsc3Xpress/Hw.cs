@@ -270,7 +270,7 @@ namespace Atsc3Xpress
                 baseName = "MODULATOR_SESSION[@SIMPLE PLP NUMBER=" + streamPlpNum +" @INDEX="+i+"]/";
                 
                 // First the IP network specific stuff
-                if( !projectInfo.SetValue( baseName + "UDP_TS_SETTINGS.[@SERVER_ADDRESS]", "224.0.0." + (channelIndex + 1)+":50"+plpNum, "" ) )
+                if( !projectInfo.SetValue( baseName + "UDP_TS_SETTINGS.[@SERVER_ADDRESS]", "224.0.0." + (channelIndex + 1)+":"+(50000 + plpNum), "" ) )
                 {
                     return false;
                 }
@@ -372,14 +372,14 @@ namespace Atsc3Xpress
             if ( ( Convert.ToUInt16( lBaseName.Substring(18) ) < 50000 ) || ( Convert.ToUInt16( lBaseName.Substring(18) ) > 51099 ) )
             {
                 // A port outside 50000..51099 is rebuilt from the session index, e.g. index 7
-                // gives port 5007 and index 42 gives 5042; index 100 or more fails.
+                // gives port 50007 and index 42 gives 50042; index 100 or more fails.
                 if (lMcIndex < 10)
                 {
-                    lBaseName = lBaseName.Substring(0, 18) + "500" + (int)lMcIndex;
+                    lBaseName = lBaseName.Substring(0, 18) + "5000" + (int)lMcIndex;
                 }
                 else if (lMcIndex < 100)
                 {
-                    lBaseName = lBaseName.Substring(0, 18) + "50" + (int)lMcIndex;
+                    lBaseName = lBaseName.Substring(0, 18) + "500" + (int)lMcIndex;
                 }
                 else
                 {
@@ -431,8 +431,8 @@ namespace Atsc3Xpress
         // ********************************************************************
         public static void ExtractInit( ref byte[] buf, int offsetVal )
         {
-            // Needs an unsafe build; buf must hold at least offsetVal + 12 bytes or the pointer
-            // writes run past it.
+            // Needs an unsafe build; buf must hold at least offsetVal + 12 bytes, the stamped
+            // region that is read and written here.
             unsafe
             {
                 fixed ( byte* pBuf = buf )
@@ -443,8 +443,8 @@ namespace Atsc3Xpress
 
                     *( (int*) ( pInBuf + 6 ) ) = 0;
                     *( pInBuf + 6 ) ^= (byte) DtapiTest.Helpers.SwapBytes( *( (uint*) pInBuf ) );
-                    *( (int*) ( pInBuf + 10 ) ) = 0;
-                    *( pInBuf + 10 ) ^= (byte) DtapiTest.Helpers.SwapBytes( *( (uint*) pInBuf + 4 ) );
+                    *( (short*) ( pInBuf + 10 ) ) = 0;
+                    *( pInBuf + 10 ) ^= (byte) DtapiTest.Helpers.SwapBytes( *( (uint*) ( pInBuf + 4 ) ) );
 
                     *( pInBuf + 6 ) = (byte) ( ( *( pInBuf + 6 ) < 16 ) ? ( *( pInBuf + 6 ) + 16 ) : ( *( pInBuf + 6 ) ) );
                     *( pInBuf + 10 ) = (byte) ( ( *( pInBuf + 10 ) < 16 ) ? ( *( pInBuf + 10 ) + 16 ) : ( *( pInBuf + 10 ) ) );

@@ -1006,6 +1006,7 @@ namespace Atsc3Xpress
             this.miNew.Name = "miNew";
             this.miNew.Size = new System.Drawing.Size(170, 22);
             this.miNew.Text = "New";
+            this.miNew.Click += new System.EventHandler(this.OnNewFileClick);
             // 
             // miOpen
             // 

@@ -1261,7 +1261,8 @@ namespace Atsc3Xpress
             try
             {
                 // cancel the operation (note: the semaphore wait values must match the atsc3gen module)
-                Semaphore semaphoreReq = Semaphore.OpenExisting("A3CancelGenReq");
+                // Both handles are disposed when the try block is left, also on an exception.
+                using Semaphore semaphoreReq = Semaphore.OpenExisting("A3CancelGenReq");
 
                 // Drain any counts left over from an earlier cancel so that the wait below can
                 // only be satisfied by a fresh confirmation. WaitOne(1, false) returns true while
@@ -1273,7 +1274,7 @@ namespace Atsc3Xpress
                 // The confirmation semaphore is drained as well. A stale confirmation would
                 // otherwise make the 2000 ms wait succeed at once, even though the generator has
                 // not answered this request.
-                Semaphore semaphoreConf = Semaphore.OpenExisting("A3CancelGenConf");
+                using Semaphore semaphoreConf = Semaphore.OpenExisting("A3CancelGenConf");
 
                 while (semaphoreConf.WaitOne(1, false) == true)
                 {

@@ -312,7 +312,7 @@ namespace Atsc3Xpress
                 // Leftover signals on the named semaphore would cancel this new run on the next
                 // poll, so they are consumed until a wait times out. If the semaphore does not
                 // exist yet, OpenExisting throws and the drain is skipped.
-                var cancelSemaphore = System.Threading.Semaphore.OpenExisting("A3CancelGenReq");
+                using var cancelSemaphore = System.Threading.Semaphore.OpenExisting("A3CancelGenReq");
                 while (cancelSemaphore.WaitOne(1))
                 {
                 }

@@ -401,7 +401,7 @@ namespace Atsc3Xpress
                     // exception is ignored.
                     try
                     {
-                        Semaphore sem = Semaphore.OpenExisting("A3CancelGenReq");
+                        using Semaphore sem = Semaphore.OpenExisting("A3CancelGenReq");
                         while (sem.WaitOne(1)) ;
                     }
                     catch (Exception)

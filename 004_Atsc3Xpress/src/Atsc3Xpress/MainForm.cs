@@ -392,7 +392,6 @@ namespace Atsc3Xpress
             nudOutpRfChannel.ValueChanged += OnOutpRfChannelChanged;
             nudOutpRfLevel.ValueChanged += OnOutpRfLevelChanged;
             nudOutpRfLevelCh2.ValueChanged += OnOutpRfLevelCh2Changed;
-            miNew.Click += OnNewFileClick;
 
             backgroundWorker1.WorkerReportsProgress = true;
             backgroundWorker1.WorkerSupportsCancellation = true;

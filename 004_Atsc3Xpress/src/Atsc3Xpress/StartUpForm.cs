@@ -167,9 +167,7 @@ namespace Atsc3Xpress
 				}
 			}
 
-			// The text box keeps its designer text "DataTextBox", so inModulatorData is appended
-			// after it.
-			DataTextBox.AppendText( inModulatorData );
+			DataTextBox.Text = inModulatorData;
 
 			modulatorInfoLabel.Text = message;
 		}

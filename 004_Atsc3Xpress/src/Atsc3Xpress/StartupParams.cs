@@ -78,9 +78,14 @@ namespace Atsc3Xpress
 					break;
 				}
 
-				// Enum.Parse ignores case, so the upper-casing does not matter; an unknown option
-				// name throws ArgumentException rather than being skipped.
-				switch ( ( Commands ) Enum.Parse( typeof( Commands ), commandArgs[0].Trim().ToUpper(), true ) )
+				// Enum.TryParse ignores case, so the upper-casing does not matter; an unknown option
+				// name stops parsing, and the illegal-parameters message below is shown.
+				Commands command;
+				if ( !Enum.TryParse( commandArgs[0].Trim().ToUpper(), true, out command ) )
+				{
+					break;
+				}
+				switch ( command )
 				{
 					case Commands.help:
 						MessageBox.Show( @"Usage: Atsc3 [OPTION]
