@@ -106,8 +106,7 @@ namespace Atsc3Config
 
 			// PLPs
 			for (int i=0; i<m_Plps.Count; i++) {
-				TLmtPlp p = (TLmtPlp)(m_Plps[i]);
-				extLmt.Plp.Add(p.ToXmlParams());
+				extLmt.Plp.Add(m_Plps[i].ToXmlParams());
 			}
 
 			// Generation Mode:

@@ -108,7 +108,7 @@ namespace Atsc3Config
 		{
 			TPlpInPcapFile plpCap = new TPlpInPcapFile();
 			plpCap.op_Assign(this);
-			return (TPlpSource)plpCap;
+			return plpCap;
 		}
 
 		public override bool Equals(TPlpSource config)
@@ -251,7 +251,7 @@ namespace Atsc3Config
 		{
 			TPlpInAlpIp plpAlpIp = new TPlpInAlpIp();
 			plpAlpIp.op_Assign(this);
-			return (TPlpSource)plpAlpIp;
+			return plpAlpIp;
 		}
 
 		public override bool Equals(TPlpSource config)
@@ -355,7 +355,7 @@ namespace Atsc3Config
 		{
 			TPlpInIp plpIp = new TPlpInIp();
 			plpIp.op_Assign(this);
-			return (TPlpSource)plpIp;
+			return plpIp;
 		}
 
 		public override bool Equals(TPlpSource config)

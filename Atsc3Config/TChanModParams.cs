@@ -104,10 +104,7 @@ namespace Atsc3Config
 			// as this one.
 			while (xpdEnabled && (cs < xpdMatrix.Length))
 			{
-				TPolar[] xpol;
-				
-				xpol = config.xpdMatrix;
-				if(!xpdMatrix[cs].Equals(xpol[cs]))
+				if(!xpdMatrix[cs].Equals(config.xpdMatrix[cs]))
 				{
 					return false;
 				}
@@ -186,8 +183,7 @@ namespace Atsc3Config
 
 			for (t = 0; t < xpdMatrix.Length; t++)
 			{
-				// Copies the element references, not new TPolar objects, so both instances share
-				// the same matrix entries afterwards.
+				// TPolar is a value type, so each entry is copied and the two matrices stay apart.
 				xpdMatrix[t] = chMod.xpdMatrix[t];
 			}
 
@@ -219,13 +215,13 @@ namespace Atsc3Config
 			}
 			if (extCm._CrossPolarizationDistortion != null)
 			{
-				ModulationParametersChannelModellingCrossPolarizationDistortion _CrossPolarizationDistortion = extCm._CrossPolarizationDistortion;
-				this.xpdEnabled = _CrossPolarizationDistortion.xpd_enable;
+				ModulationParametersChannelModellingCrossPolarizationDistortion extXpd = extCm._CrossPolarizationDistortion;
+				this.xpdEnabled = extXpd.xpd_enable;
 				// Writes into the existing 4-element matrix, so a serialized matrix with more than
 				// 4 entries throws; entries beyond the serialized count keep their earlier values.
-				for (int t = 0; t < _CrossPolarizationDistortion.XpdMatrix.Count; t++)
+				for (int t = 0; t < extXpd.XpdMatrix.Count; t++)
 				{
-					this.xpdMatrix[t] = new TPolar(_CrossPolarizationDistortion.XpdMatrix[t].amplitude, _CrossPolarizationDistortion.XpdMatrix[t].phase);
+					this.xpdMatrix[t] = new TPolar(extXpd.XpdMatrix[t].amplitude, extXpd.XpdMatrix[t].phase);
 				}
 			}
 			else
@@ -251,17 +247,11 @@ namespace Atsc3Config
 
 		public ModulationParametersChannelModelling ToXmlParams()
 		{
-			ModulationParametersChannelModelling tempVal = new ModulationParametersChannelModelling();
-			tempVal.enable = this.enabled;
-			bool t = this.snrDbEnabled;
-
-			tempVal.Noise.snr_enable = t;
-			double tempVal2 = this.snrDb;
-
-			tempVal.Noise.snr_db = tempVal2;
-			bool flag = this.xpdEnabled;
-
-			tempVal.CrossPolarizationDistortion.xpd_enable = flag;
+			ModulationParametersChannelModelling extCm = new ModulationParametersChannelModelling();
+			extCm.enable = this.enabled;
+			extCm.Noise.snr_enable = this.snrDbEnabled;
+			extCm.Noise.snr_db = this.snrDb;
+			extCm.CrossPolarizationDistortion.xpd_enable = this.xpdEnabled;
 			// All matrix entries are written even when XPD is disabled, so a later FromXmlParams
 			// restores the same values.
 			for (int i = 0; i < this.xpdMatrix.Length; i++)
@@ -269,15 +259,15 @@ namespace Atsc3Config
 				tPolar item = new tPolar();
 				item.amplitude = this.xpdMatrix[i].Amp;
 				item.phase = this.xpdMatrix[i].Phase;
-				tempVal.CrossPolarizationDistortion.XpdMatrix.Add(item);
+				extCm.CrossPolarizationDistortion.XpdMatrix.Add(item);
 			}
 
-			tempVal.paths_enable = this.pathsEnabled;
+			extCm.paths_enable = this.pathsEnabled;
 			for (int i = 0; i < this.txmitPaths.Count; i++)
 			{
-				tempVal.TxmitPath.Add(((TChModPathParams) this.txmitPaths[i]).ToXmlParams());
+				extCm.TxmitPath.Add(((TChModPathParams) this.txmitPaths[i]).ToXmlParams());
 			}
-			return tempVal;
+			return extCm;
 		}
 	}
 }

@@ -86,8 +86,7 @@ namespace Atsc3Config
 		public bool Equals(TOutputPars config)
 		{
 			// Basename
-			string configVal = config.m_Basename;
-			if (m_Basename != configVal)
+			if (m_Basename != config.m_Basename)
 				return false;
 
 			// Append files
@@ -103,17 +102,15 @@ namespace Atsc3Config
 				return false;
 
 			// Test points
-			int[] array = config.m_TestPoints;
 			// Both arrays must be non-null here. The constructor and FromXmlParams always set one,
 			// possibly empty.
-			int length = m_TestPoints.Length;
-			if (length != array.Length)
+			if (m_TestPoints.Length != config.m_TestPoints.Length)
 			{
 				return false;
 			}
-		    for (int num = 0; num < length; num++)
+		    for (int i = 0; i < m_TestPoints.Length; i++)
 			{
-				if (m_TestPoints[num] != array[num])
+				if (m_TestPoints[i] != config.m_TestPoints[i])
 				{
 					return false;
 				}
@@ -161,8 +158,7 @@ namespace Atsc3Config
 			m_AppendFiles = false;
 			m_NumFrames = 1;
 			m_IqFormat = tIqFormat.IQ_OUTPUT_RF;
-			int[] array = new int[0];
-			m_TestPoints = array;
+			m_TestPoints = new int[0];
 			m_Gain = 5000.0;
 			m_OutpSerial = -1;
 			m_OutpPort = -1;
@@ -189,8 +185,7 @@ namespace Atsc3Config
 			m_IqFormat = iqOut.m_IqFormat;
 			// The test-point array is cloned so that the two instances never share and change the
 			// same array.
-			int[] test = (int[])(iqOut.m_TestPoints.Clone());
-			m_TestPoints = test;
+			m_TestPoints = (int[])iqOut.m_TestPoints.Clone();
 			m_Gain = iqOut.m_Gain;
 			m_OutpSerial = iqOut.m_OutpSerial;
 			m_OutpPort = iqOut.m_OutpPort;
@@ -219,12 +214,10 @@ namespace Atsc3Config
 
 			// The array is sized to the number of XML entries. With none, it is empty rather than
 			// null.
-			int[] testPts = new int[extIqOut.TestPoint.Count];
-			m_TestPoints = testPts;
+			m_TestPoints = new int[extIqOut.TestPoint.Count];
 			for(int i=0; i<extIqOut.TestPoint.Count; i++)
 			{
-				ModulationParametersIqOutputTestPoint testPt = (ModulationParametersIqOutputTestPoint)(extIqOut.TestPoint[i]);
-				m_TestPoints[i] = testPt.test_point;
+				m_TestPoints[i] = extIqOut.TestPoint[i].test_point;
 			}
 
 			m_NumFrames = extIqOut.num_frames;
