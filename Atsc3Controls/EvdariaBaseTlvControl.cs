@@ -381,7 +381,7 @@ namespace Atsc3Controls
                 // removed and disposed.
                 while (this.treeListView1.Nodes.Count > 0)
                 {
-                    TreeListViewNode node = (TreeListViewNode) this.treeListView1.Nodes[0];
+                    TreeListViewNode node = this.treeListView1.Nodes[0];
 
                     this.ClearNode(node);
 
@@ -401,7 +401,7 @@ namespace Atsc3Controls
             {
                 while (node.Nodes.Count > 0)
                 {
-                    TreeListViewNode childNode = (TreeListViewNode) node.Nodes[0];
+                    TreeListViewNode childNode = node.Nodes[0];
 
                     this.ClearNode(childNode);
 

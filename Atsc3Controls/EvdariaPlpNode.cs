@@ -285,14 +285,13 @@ namespace Atsc3Controls
         {
             // Decrements only an ID that is in range and held at least once. Anything else throws,
             // including an ID that was already returned.
-            if ((id >= 0) && (id < 64) && (EvdariaPlpNode.PlpIds[id] >= 1))
+            if ((id >= 0) && (id < EvdariaPlpNode.MaxNumPlps) && (EvdariaPlpNode.PlpIds[id] >= 1))
             {
                 EvdariaPlpNode.PlpIds[id]--;
             }
             else
             {
-                int intId = id;
-                throw new ApplicationException("PLP was not in use" + intId.ToString());
+                throw new ApplicationException("PLP was not in use" + id.ToString());
             }
         }
 
@@ -399,7 +398,7 @@ namespace Atsc3Controls
                 Gen.TAtsc3PlpPars plpPars = this.m_PlpParams;
                 
                 bool isCoreLayer = (plpPars.m_Layer == Gen.tPlpLayer.eCoreLayer);
-                bool disPersed = (plpPars.m_PlpType == Gen.tPlpType.eDispersed);
+                bool dispersed = (plpPars.m_PlpType == Gen.tPlpType.eDispersed);
                 Gen.tTiMode ti = plpPars.m_TiMode;
                 bool ctiMode = (ti == Gen.tTiMode.eConvolutional);
                 bool htiMode = (ti == Gen.tTiMode.eHybridTimeFreq);
@@ -410,7 +409,7 @@ namespace Atsc3Controls
                 // Dispersion, and with it the subslice settings, apply only to a core-layer PLP.
                 this.SubItemPlpDispersed.Enabled = isCoreLayer;
 
-                if (isCoreLayer && disPersed)
+                if (isCoreLayer && dispersed)
                 {
                     this.SubItemPlpNumSubslices.Enabled = true;
                 }
@@ -419,7 +418,7 @@ namespace Atsc3Controls
                     this.SubItemPlpNumSubslices.Enabled = false;
                 }
 
-                if (isCoreLayer && disPersed)
+                if (isCoreLayer && dispersed)
                 {
                     this.SubItemPlpSubsliceInterval.Enabled = true;
                 }
@@ -757,7 +756,7 @@ namespace Atsc3Controls
         {
           
             bool isCoreLayer = (plpPars.m_Layer == Gen.tPlpLayer.eCoreLayer);
-            bool disPersed = (plpPars.m_PlpType == Gen.tPlpType.eDispersed);
+            bool dispersed = (plpPars.m_PlpType == Gen.tPlpType.eDispersed);
             Gen.tTiMode ti = plpPars.m_TiMode;
             bool ctiMode = (ti == Gen.tTiMode.eConvolutional);
             bool htiMode = (ti == Gen.tTiMode.eHybridTimeFreq);
@@ -766,7 +765,7 @@ namespace Atsc3Controls
 
             this.SubItemPlpDispersed.Enabled = isCoreLayer;
 
-            if (isCoreLayer && disPersed)
+            if (isCoreLayer && dispersed)
             {
                 this.SubItemPlpNumSubslices.Enabled = true;
             }
@@ -775,7 +774,7 @@ namespace Atsc3Controls
                 this.SubItemPlpNumSubslices.Enabled = false;
             }
 
-            if (isCoreLayer && disPersed)
+            if (isCoreLayer && dispersed)
             {
                 this.SubItemPlpSubsliceInterval.Enabled = true;
             }

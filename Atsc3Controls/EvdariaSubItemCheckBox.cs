@@ -13,9 +13,7 @@ namespace Atsc3Controls
         {
             // Properties:
             //
-            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             get { return this.Checked; }
-            [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set { this.Checked = value; }
         }
 
@@ -24,17 +22,17 @@ namespace Atsc3Controls
         /// </summary>
         public EvdariaSubItemCheckBox(TreeListViewNode parent, bool value, int width, string toolTipTxt)
         {
-            bool flag = true;
+            bool incomplete = true;
             try
             {
                 Init(parent, value, toolTipTxt);
-                flag = false;
+                incomplete = false;
             }
             finally
             {
-                if (flag)
+                if (incomplete)
                 {
-                    ((System.IDisposable)this).Dispose();
+                    Dispose();
                 }
             }
         }

@@ -17,7 +17,7 @@ namespace Atsc3Controls
         }
         public EvdariaSubItemFftSize(LidorSystems.IntegralUI.Lists.TreeListViewNode parent, tFftSize value, int width, string toolTipTxt)
         {
-            bool flag = true;
+            bool incomplete = true;
             try
             {
                 // strings and objs are parallel: each label must stay at the same index as its
@@ -31,11 +31,11 @@ namespace Atsc3Controls
                 tFftSize.Mode8K, tFftSize.Mode16K, tFftSize.Mode32K
                 };
                 Init(parent, objs, strings, value, width, toolTipTxt);
-                flag = false;
+                incomplete = false;
             }
             finally
             {
-                if (flag)
+                if (incomplete)
                 {
                     Dispose(true);
                 }

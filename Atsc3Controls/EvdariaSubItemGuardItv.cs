@@ -13,7 +13,7 @@ namespace Atsc3Controls
         }
         public EvdariaSubItemGuardItv(LidorSystems.IntegralUI.Lists.TreeListViewNode parent, tGuardItv value, int width, string toolTipTxt)
         {
-            bool flag = true;
+            bool incomplete = true;
             try
             {
                 // Labels and objs are matched by position; adding or reordering an option must
@@ -27,11 +27,11 @@ namespace Atsc3Controls
                 tGuardItv.Option7_2048, tGuardItv.Option8_2432, tGuardItv.Option9_3072,
                 tGuardItv.Option10_3648, tGuardItv.Option11_4096, tGuardItv.Option12_4864 };
                 Init(parent, objs, strings, value, width, toolTipTxt);
-                flag = false;
+                incomplete = false;
             }
             finally
             {
-                if (flag)
+                if (incomplete)
                 {
                     Dispose(true);
                 }

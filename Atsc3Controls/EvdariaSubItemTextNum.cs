@@ -20,11 +20,11 @@ namespace Atsc3Controls
         {
             get
             {
-                object num = null;
-                ConvertToMyType(TextValue, ref num);
+                object value = null;
+                ConvertToMyType(TextValue, ref value);
                 // Unboxing fails if TextValue cannot be converted, e.g. a number above m_MaxValue,
-                // since num stays null.
-                return (int)num;
+                // since value stays null.
+                return (int)value;
             }
             set
             {
@@ -41,16 +41,16 @@ namespace Atsc3Controls
         /// </summary>
         public EvdariaSubItemTextNum(TreeListViewNode parent, int initVal, int maxValue, int width, string toolTipTxt) : base(parent, IntValueToString(-1), width, 8, System.Windows.Forms.HorizontalAlignment.Right, toolTipTxt)
         {
-            bool flag = true;
+            bool incomplete = true;
             try
             {
                 m_MaxValue = maxValue;
                 Number = initVal;
-                flag = false;
+                incomplete = false;
             }
             finally
             {
-                if (flag)
+                if (incomplete)
                 {
                     Dispose(true);
                 }
@@ -76,7 +76,6 @@ namespace Atsc3Controls
         }
 
 
-        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         protected override bool ConvertToMyType(string txt, ref object obj)
         {
             // "-" is always accepted as the empty value -1, regardless of m_MaxValue.
@@ -85,14 +84,14 @@ namespace Atsc3Controls
                 obj = -1;
                 return true;
             }
-            int strRet = 0;
-            if (Helper.TextToInt(txt, ref strRet))
+            int number = 0;
+            if (Helper.TextToInt(txt, ref number))
             {
                 // Accepts 0 through m_MaxValue inclusive; e.g. with max 255, "255" passes and
                 // "256" or "-3" fail.
-                if (strRet >= 0 && strRet <= m_MaxValue)
+                if (number >= 0 && number <= m_MaxValue)
                 {
-                    obj = strRet;
+                    obj = number;
                     return true;
                 }
             }

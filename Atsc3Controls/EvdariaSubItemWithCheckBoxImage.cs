@@ -1,4 +1,3 @@
-using Enumerable = System.Linq.Enumerable;
 using LidorSystems.IntegralUI;
 using LidorSystems.IntegralUI.Lists;
 using LidorSystems.IntegralUI.Lists.Style;
@@ -19,24 +18,23 @@ namespace Atsc3Controls
         /// </summary>
         public EvdariaSubItemWithCheckBoxImage()
         {
-            bool flag = true;
+            bool incomplete = true;
             try
             {
                 Visible = true;
                 Enabled = true;
                 Checked = false;
                 // The tooltip starts inactive so that ActivateToolTip shows it on first call.
-                var tmpToolTip = new System.Windows.Forms.ToolTip();
-                m_ToolTip = tmpToolTip;
-                tmpToolTip.Active = false;
-                flag = false;
+                m_ToolTip = new System.Windows.Forms.ToolTip();
+                m_ToolTip.Active = false;
+                incomplete = false;
             }
 
             finally
             {
-                if (flag)
+                if (incomplete)
                 {
-                    ((System.IDisposable)this).Dispose();
+                    Dispose();
                 }
             }
         }
@@ -46,7 +44,7 @@ namespace Atsc3Controls
         // Properties:
         // --------------------------------------------------------
         //
-        private string fn;
+        private string m_ErrorInfo;
         /// <summary>
         /// Only stored; unlike the text sub-items it does not change the image.
         /// </summary>
@@ -54,28 +52,28 @@ namespace Atsc3Controls
         {
             get
             {
-                return fn;
+                return m_ErrorInfo;
             }
             set
             {
-                fn = value;
+                m_ErrorInfo = value;
             }
         }
 
         protected System.Windows.Forms.ToolTip m_ToolTip;
 
-        private string fo;
+        private string m_ToolTipText;
         // Properties:
         //
         public string ToolTipText
         {
             get
             {
-                return fo;
+                return m_ToolTipText;
             }
             set
             {
-                fo = value;
+                m_ToolTipText = value;
             }
         }
 
@@ -86,12 +84,10 @@ namespace Atsc3Controls
         /// </summary>
         protected bool Checked
         {
-            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             get
             {
                 return m_Checked;
             }
-            [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
                 m_Checked = value;
@@ -102,12 +98,10 @@ namespace Atsc3Controls
         private bool m_Enabled;
         public bool Enabled
         {
-            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             get
             {
                 return m_Enabled;
             }
-            [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
                 m_Enabled = value;
@@ -141,12 +135,10 @@ namespace Atsc3Controls
         private bool m_Visible;
         public bool Visible
         {
-            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             get
             {
                 return m_Visible;
             }
-            [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
                 m_Visible = value;
@@ -169,12 +161,11 @@ namespace Atsc3Controls
             }
             else
             {
-                bool flag1 = m_Enabled;
-                if (!flag1 && m_Checked)
+                if (!m_Enabled && m_Checked)
                 {
                     ImageIndex = 2;
                 }
-                else if (!flag1 && !m_Checked)
+                else if (!m_Enabled && !m_Checked)
                 {
                     ImageIndex = 3;
                 }

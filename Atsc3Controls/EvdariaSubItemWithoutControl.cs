@@ -1,5 +1,3 @@
-using Enumerable = System.Linq.Enumerable;
-
 namespace Atsc3Controls
 {
     // --------------------------------------------------------
@@ -56,9 +54,7 @@ namespace Atsc3Controls
         /// </summary>
         public bool Enabled
         {
-            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             get { return m_Enabled; }
-            [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             set
             {
                 m_Enabled = value;
@@ -89,7 +85,7 @@ namespace Atsc3Controls
         /// </summary>
         public EvdariaSubItemWithoutControl(LidorSystems.IntegralUI.Lists.TreeListViewNode parent, string initText, int width)
         {
-            bool flag = true;
+            bool incomplete = true;
             try
             {
                 Control = null;
@@ -102,13 +98,13 @@ namespace Atsc3Controls
                 Text = GetTextForSubItem();
                 // Reached only if nothing above threw; otherwise the finally block disposes the
                 // half-built item.
-                flag = false;
+                incomplete = false;
             }
             finally
             {
-                if (flag)
+                if (incomplete)
                 {
-                    ((System.IDisposable)this).Dispose();
+                    Dispose();
                 }
             }
         }

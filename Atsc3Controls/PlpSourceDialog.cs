@@ -1786,7 +1786,7 @@ namespace Atsc3Controls
 			int   port = 1234;
 			const int maxPort = 65535;
 			int   minPort = 0;
-			int   minIdx = 1;
+			int   portStep = 1;
 			int   defaultBitrate = 50000000;
 			int   defaultPacketLength = 1200;
 
@@ -1799,8 +1799,8 @@ namespace Atsc3Controls
 			PreventRecursion = true;
 			rbPrbs.Checked = true;
 			evdariaIpAddressAlp.InitIpAddress(0, 0, 0, 0);
-			nudPortAlp.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-								(decimal)port, 1, null, null, "IP port number");
+			nudPortAlp.Init(portStep, portStep, false, minPort, maxPort,
+								port, 1, null, null, "IP port number");
 			evdariaIpAddressAlp.ValueChanged += OnIpAddressChanged;
 			nudPortAlp.ValueChanged += OnIpAddressChanged;
 
@@ -1814,8 +1814,7 @@ namespace Atsc3Controls
 			if ((selections == null) || (selections.Count == 0))
 			{
 				NicDevice.NicDescr n = new NicDevice.NicDescr();
-				byte[] m_Ip = new byte[4] {0,0,0,0};
-				n.m_Ip = m_Ip;
+				n.m_Ip = new byte[4] {0,0,0,0};
 				n.m_Description = "1: IP (Any-Local-NIC)";
 				selections = new List<NicDevice.NicDescr>();
 				selections.Add(n);
@@ -1825,8 +1824,7 @@ namespace Atsc3Controls
 			for (int i=0; i<selections.Count; i++)
 			{
 				idc[i] = (selections[i].m_Ip[0]<<24) + (selections[i].m_Ip[1]<<16) + (selections[i].m_Ip[2]<<8) + (selections[i].m_Ip[3]);
-				string s = selections[i].m_Description;
-				strc[i] = s;
+				strc[i] = selections[i].m_Description;
 			}
 			cbIpInpSelect.Init(false, idc, strc, idc[0], "IP-input adapter");
 			
@@ -1851,7 +1849,7 @@ namespace Atsc3Controls
 
 			// The previous value is restored in finally rather than simply cleared. A caller that
 			// already holds the flag keeps it, even if an exception is thrown below.
-			bool   prv_prev = PreventRecursion;
+			bool   preventRecursion = PreventRecursion;
 			PreventRecursion = true;
 			try
 			{
@@ -1887,8 +1885,7 @@ namespace Atsc3Controls
 					TIpAddress alp_addr = new TIpAddress();
 					byte[] ip = alp_addr.Ip;
 					evdariaIpAddressAlp.GetIpAddress(ref ip[0], ref ip[1], ref ip[2], ref ip[3]);
-					decimal tmp = nudPortAlp.GetValue();
-					alp_addr.Port = Decimal.ToUInt16(tmp);
+					alp_addr.Port = Decimal.ToUInt16(nudPortAlp.GetValue());
 					plp_AlpIp = new TPlpInAlpIp();
 					plp_AlpIp.m_Ip = alp_addr;
 					object alp_sel = null;
@@ -1903,7 +1900,7 @@ namespace Atsc3Controls
 					tmp_ip[1] = (byte) ((ip_addr_val>>16) & 0xFF);
 					tmp_ip[2] = (byte) ((ip_addr_val>>8) & 0xFF);
 					tmp_ip[3] = (byte) ((ip_addr_val) & 0xFF);
-					plp_AlpIp.m_IpInpAdapter = new TIpAddress((byte[])tmp_ip, 0);
+					plp_AlpIp.m_IpInpAdapter = new TIpAddress(tmp_ip, 0);
 					plp_source = plp_AlpIp;
 				}
 				else if (rbIpIn.Checked)
@@ -1922,9 +1919,9 @@ namespace Atsc3Controls
 							if (!state)
 								continue;
 							filter_addr = null;
-							bool state1 = false;
-							GetIp(-1, ref filter_addr, ref state1);
-							if (state1)
+							bool ssm_state = false;
+							GetIp(-1, ref filter_addr, ref ssm_state);
+							if (ssm_state)
 							{
 								// The source address and port come from the SSM row's SrcIp and
 								// SrcPort (SrcPort is always 0 there) and are placed into stream
@@ -1952,7 +1949,7 @@ namespace Atsc3Controls
 					tmp_ip[1] = (byte) ((ip_addr_val>>16) & 0xFF);
 					tmp_ip[2] = (byte) ((ip_addr_val>>8) & 0xFF);
 					tmp_ip[3] = (byte) ((ip_addr_val) & 0xFF);
-					plp_ip.m_IpInpAdapter = new TIpAddress((byte[])tmp_ip, 0);
+					plp_ip.m_IpInpAdapter = new TIpAddress(tmp_ip, 0);
 					plp_source = plp_ip;
 				}
 				else
@@ -1960,7 +1957,7 @@ namespace Atsc3Controls
 			}
 			finally
 			{
-				PreventRecursion = prv_prev;
+				PreventRecursion = preventRecursion;
 			}
 
 			return plp_source;
@@ -1974,7 +1971,7 @@ namespace Atsc3Controls
 			TPlpInAlpIp plp_AlpIp = plpSource as TPlpInAlpIp;
 			TPlpInIp plp_ip = plpSource as TPlpInIp;
 
-			bool prv_prev = PreventRecursion;
+			bool preventRecursion = PreventRecursion;
 			PreventRecursion = true;
 			try
 			{
@@ -2002,7 +1999,7 @@ namespace Atsc3Controls
 					if (plp_AlpIp.m_Ip != null)
 					{
 						evdariaIpAddressAlp.SetIpAddress(plp_AlpIp.m_Ip.Ip[0], plp_AlpIp.m_Ip.Ip[1], plp_AlpIp.m_Ip.Ip[2], plp_AlpIp.m_Ip.Ip[3]);
-						nudPortAlp.SetValue((decimal)plp_AlpIp.m_Ip.Port);
+						nudPortAlp.SetValue(plp_AlpIp.m_Ip.Port);
 					}
 					SetIpInputAdapter(plp_AlpIp.m_IpInpAdapter);
 				}
@@ -2026,7 +2023,7 @@ namespace Atsc3Controls
 			}
 			finally
 			{
-				PreventRecursion = prv_prev;
+				PreventRecursion = preventRecursion;
 			}
 		}
 
@@ -2315,8 +2312,8 @@ namespace Atsc3Controls
 			int   port = 1234;
 			const int maxPort = 65535;
 			int   minPort = 0;
-			int   minIdx = 1;
-			int   defIdx = 1238;
+			int   portStep = 1;
+			int   stream8Port = 1238;
 			// Uses the same shifted numbering as EnableIp (-1 is SSM, 0 is new source, 1..20 are
 			// streams). It must run exactly once per row, because each call adds another
 			// ValueChanged handler.
@@ -2330,149 +2327,149 @@ namespace Atsc3Controls
 					break;
 				case 1: // New source address
 					evdariaIpAddressNewSrc.InitIpAddress(0, 0, 0, 0);
-					nudPortNewSrc.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPortNewSrc.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddressNewSrc.ValueChanged += OnIpAddressChanged;
 					nudPortNewSrc.ValueChanged += OnIpPortChanged;
 					break;
 				case 2: // Route stream #1
 					evdariaIpAddress1.InitIpAddress(0, 0, 0, 0);
-					nudPort1.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort1.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress1.ValueChanged += OnIpAddressChanged;
 					nudPort1.ValueChanged += OnIpPortChanged;
 					break;
 				case 3: // Route stream #2
 					evdariaIpAddress2.InitIpAddress(0, 0, 0, 0);
-					nudPort2.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort2.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress2.ValueChanged += OnIpAddressChanged;
 					nudPort2.ValueChanged += OnIpPortChanged;
 					break;
 				case 4: // Route stream #3
 					evdariaIpAddress3.InitIpAddress(0, 0, 0, 0);
-					nudPort3.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort3.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress3.ValueChanged += OnIpAddressChanged;
 					nudPort3.ValueChanged += OnIpPortChanged;
 					break;
 				case 5: // Route stream #4
 					evdariaIpAddress4.InitIpAddress(0, 0, 0, 0);
-					nudPort4.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort4.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress4.ValueChanged += OnIpAddressChanged;
 					nudPort4.ValueChanged += OnIpPortChanged;
 					break;
 				case 6: // Route stream #5
 					evdariaIpAddress5.InitIpAddress(0, 0, 0, 0);
-					nudPort5.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort5.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress5.ValueChanged += OnIpAddressChanged;
 					nudPort5.ValueChanged += OnIpPortChanged;
 					break;
 				case 7: // Route stream #6
 					evdariaIpAddress6.InitIpAddress(0, 0, 0, 0);
-					nudPort6.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort6.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress6.ValueChanged += OnIpAddressChanged;
 					nudPort6.ValueChanged += OnIpPortChanged;
 					break;
 				case 8: // Route stream #7
 					evdariaIpAddress7.InitIpAddress(0, 0, 0, 0);
-					nudPort7.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort7.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress7.ValueChanged += OnIpAddressChanged;
 					nudPort7.ValueChanged += OnIpPortChanged;
 					break;
 				case 9: // Route stream #8
 					evdariaIpAddress8.InitIpAddress(0, 0, 0, 0);
 					// Stream 8 alone starts with port 1238; every other row starts with 1234.
-					nudPort8.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)defIdx, 1, null, null, "IP port number");
+					nudPort8.Init(portStep, portStep, false, minPort, maxPort,
+										stream8Port, 1, null, null, "IP port number");
 					evdariaIpAddress8.ValueChanged += OnIpAddressChanged;
 					nudPort8.ValueChanged += OnIpPortChanged;
 					break;
 				case 10: // Route stream #9
 					evdariaIpAddress9.InitIpAddress(0, 0, 0, 0);
-					nudPort9.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort9.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress9.ValueChanged += OnIpAddressChanged;
 					nudPort9.ValueChanged += OnIpPortChanged;
 					break;
 				case 11: // Route stream #10
 					evdariaIpAddress10.InitIpAddress(0, 0, 0, 0);
-					nudPort10.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort10.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress10.ValueChanged += OnIpAddressChanged;
 					nudPort10.ValueChanged += OnIpPortChanged;
 					break;
 				case 12: // Route stream #11
 					evdariaIpAddress11.InitIpAddress(0, 0, 0, 0);
-					nudPort11.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort11.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress11.ValueChanged += OnIpAddressChanged;
 					nudPort11.ValueChanged += OnIpPortChanged;
 					break;
 				case 13: // Route stream #12
 					evdariaIpAddress12.InitIpAddress(0, 0, 0, 0);
-					nudPort12.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort12.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress12.ValueChanged += OnIpAddressChanged;
 					nudPort12.ValueChanged += OnIpPortChanged;
 					break;
 				case 14: // Route stream #13
 					evdariaIpAddress13.InitIpAddress(0, 0, 0, 0);
-					nudPort13.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort13.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress13.ValueChanged += OnIpAddressChanged;
 					nudPort13.ValueChanged += OnIpPortChanged;
 					break;
 				case 15: // Route stream #14
 					evdariaIpAddress14.InitIpAddress(0, 0, 0, 0);
-					nudPort14.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort14.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress14.ValueChanged += OnIpAddressChanged;
 					nudPort14.ValueChanged += OnIpPortChanged;
 					break;
 				case 16: // Route stream #15
 					evdariaIpAddress15.InitIpAddress(0, 0, 0, 0);
-					nudPort15.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort15.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress15.ValueChanged += OnIpAddressChanged;
 					nudPort15.ValueChanged += OnIpPortChanged;
 					break;
 				case 17: // Route stream #16
 					evdariaIpAddress16.InitIpAddress(0, 0, 0, 0);
-					nudPort16.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort16.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress16.ValueChanged += OnIpAddressChanged;
 					nudPort16.ValueChanged += OnIpPortChanged;
 					break;
 				case 18: // Route stream #17
 					evdariaIpAddress17.InitIpAddress(0, 0, 0, 0);
-					nudPort17.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort17.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress17.ValueChanged += OnIpAddressChanged;
 					nudPort17.ValueChanged += OnIpPortChanged;
 					break;
 				case 19: // Route stream #18
 					evdariaIpAddress18.InitIpAddress(0, 0, 0, 0);
-					nudPort18.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort18.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress18.ValueChanged += OnIpAddressChanged;
 					nudPort18.ValueChanged += OnIpPortChanged;
 					break;
 				case 20: // Route stream #19
 					evdariaIpAddress19.InitIpAddress(0, 0, 0, 0);
-					nudPort19.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort19.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress19.ValueChanged += OnIpAddressChanged;
 					nudPort19.ValueChanged += OnIpPortChanged;
 					break;
 				case 21: // Route stream #20
 					evdariaIpAddress20.InitIpAddress(0, 0, 0, 0);
-					nudPort20.Init((decimal)minIdx, (decimal)minIdx, false, (decimal)minPort, (decimal)maxPort,
-										(decimal)port, 1, null, null, "IP port number");
+					nudPort20.Init(portStep, portStep, false, minPort, maxPort,
+										port, 1, null, null, "IP port number");
 					evdariaIpAddress20.ValueChanged += OnIpAddressChanged;
 					nudPort20.ValueChanged += OnIpPortChanged;
 					break;
@@ -2497,130 +2494,109 @@ namespace Atsc3Controls
 				case 1: // New source address
 					isChecked = chbEnableNewSrc.Checked;
 					evdariaIpAddressNewSrc.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp0 = nudPortNewSrc.GetValue();
 					// The port controls are limited to 0..65535, so Decimal.ToUInt16 stays within
 					// range here.
-					ipAddress.Port = Decimal.ToUInt16(tmp0);
+					ipAddress.Port = Decimal.ToUInt16(nudPortNewSrc.GetValue());
 					break;
 				case 2: // Route stream #1
 					isChecked = chbEnable1.Checked;
 					evdariaIpAddress1.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp1 = nudPort1.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp1);
+					ipAddress.Port = Decimal.ToUInt16(nudPort1.GetValue());
 					break;
 				case 3: // Route stream #2
 					isChecked = chbEnable2.Checked;
 					evdariaIpAddress2.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp2 = nudPort2.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp2);
+					ipAddress.Port = Decimal.ToUInt16(nudPort2.GetValue());
 					break;
 				case 4: // Route stream #3
 					isChecked = chbEnable3.Checked;
 					evdariaIpAddress3.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp3 = nudPort3.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp3);
+					ipAddress.Port = Decimal.ToUInt16(nudPort3.GetValue());
 					break;
 				case 5: // Route stream #4
 					isChecked = chbEnable4.Checked;
 					evdariaIpAddress4.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp4 = nudPort4.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp4);
+					ipAddress.Port = Decimal.ToUInt16(nudPort4.GetValue());
 					break;
 				case 6: // Route stream #5
 					isChecked = chbEnable5.Checked;
 					evdariaIpAddress5.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp5 = nudPort5.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp5);
+					ipAddress.Port = Decimal.ToUInt16(nudPort5.GetValue());
 					break;
 				case 7: // Route stream #6
 					isChecked = chbEnable6.Checked;
 					evdariaIpAddress6.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp6 = nudPort6.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp6);
+					ipAddress.Port = Decimal.ToUInt16(nudPort6.GetValue());
 					break;
 				case 8: // Route stream #7
 					isChecked = chbEnable7.Checked;
 					evdariaIpAddress7.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp7 = nudPort7.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp7);
+					ipAddress.Port = Decimal.ToUInt16(nudPort7.GetValue());
 					break;
 				case 9: // Route stream #8
 					isChecked = chbEnable8.Checked;
 					evdariaIpAddress8.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp8 = nudPort8.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp8);
+					ipAddress.Port = Decimal.ToUInt16(nudPort8.GetValue());
 					break;
 				case 10: // Route stream #9
 					isChecked = chbEnable9.Checked;
 					evdariaIpAddress9.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp9 = nudPort9.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp9);
+					ipAddress.Port = Decimal.ToUInt16(nudPort9.GetValue());
 					break;
 				case 11: // Route stream #10
 					isChecked = chbEnable10.Checked;
 					evdariaIpAddress10.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp10 = nudPort10.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp10);
+					ipAddress.Port = Decimal.ToUInt16(nudPort10.GetValue());
 					break;
 				case 12: // Route stream #11
 					isChecked = chbEnable11.Checked;
 					evdariaIpAddress11.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp11 = nudPort11.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp11);
+					ipAddress.Port = Decimal.ToUInt16(nudPort11.GetValue());
 					break;
 				case 13: // Route stream #12
 					isChecked = chbEnable12.Checked;
 					evdariaIpAddress12.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp12 = nudPort12.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp12);
+					ipAddress.Port = Decimal.ToUInt16(nudPort12.GetValue());
 					break;
 				case 14: // Route stream #13
 					isChecked = chbEnable13.Checked;
 					evdariaIpAddress13.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp13 = nudPort13.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp13);
+					ipAddress.Port = Decimal.ToUInt16(nudPort13.GetValue());
 					break;
 				case 15: // Route stream #14
 					isChecked = chbEnable14.Checked;
 					evdariaIpAddress14.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp14 = nudPort14.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp14);
+					ipAddress.Port = Decimal.ToUInt16(nudPort14.GetValue());
 					break;
 				case 16: // Route stream #15
 					isChecked = chbEnable15.Checked;
 					evdariaIpAddress15.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp15 = nudPort15.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp15);
+					ipAddress.Port = Decimal.ToUInt16(nudPort15.GetValue());
 					break;
 				case 17: // Route stream #16
 					isChecked = chbEnable16.Checked;
 					evdariaIpAddress16.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp16 = nudPort16.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp16);
+					ipAddress.Port = Decimal.ToUInt16(nudPort16.GetValue());
 					break;
 				case 18: // Route stream #17
 					isChecked = chbEnable17.Checked;
 					evdariaIpAddress17.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp17 = nudPort17.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp17);
+					ipAddress.Port = Decimal.ToUInt16(nudPort17.GetValue());
 					break;
 				case 19: // Route stream #18
 					isChecked = chbEnable18.Checked;
 					evdariaIpAddress18.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp18 = nudPort18.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp18);
+					ipAddress.Port = Decimal.ToUInt16(nudPort18.GetValue());
 					break;
 				case 20: // Route stream #19
 					isChecked = chbEnable19.Checked;
 					evdariaIpAddress19.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp19 = nudPort19.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp19);
+					ipAddress.Port = Decimal.ToUInt16(nudPort19.GetValue());
 					break;
 				case 21: // Route stream #20
 					isChecked = chbEnable20.Checked;
 					evdariaIpAddress20.GetIpAddress(ref (ipAddress.Ip[0]), ref (ipAddress.Ip[1]), ref (ipAddress.Ip[2]), ref (ipAddress.Ip[3]));
-					decimal tmp20 = nudPort20.GetValue();
-					ipAddress.Port = Decimal.ToUInt16(tmp20);
+					ipAddress.Port = Decimal.ToUInt16(nudPort20.GetValue());
 					break;
 			}
 		}
@@ -2638,107 +2614,107 @@ namespace Atsc3Controls
 				case 1: // New source address
 					chbEnableNewSrc.Checked = isChecked;
 					evdariaIpAddressNewSrc.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPortNewSrc.SetValue((decimal)(ipAddress.Port));
+					nudPortNewSrc.SetValue(ipAddress.Port);
 					break;
 				case 2: // Route stream #1
 					chbEnable1.Checked = isChecked;
 					evdariaIpAddress1.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort1.SetValue((decimal)(ipAddress.Port));
+					nudPort1.SetValue(ipAddress.Port);
 					break;
 				case 3: // Route stream #2
 					chbEnable2.Checked = isChecked;
 					evdariaIpAddress2.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort2.SetValue((decimal)(ipAddress.Port));
+					nudPort2.SetValue(ipAddress.Port);
 					break;
 				case 4: // Route stream #3
 					chbEnable3.Checked = isChecked;
 					evdariaIpAddress3.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort3.SetValue((decimal)(ipAddress.Port));
+					nudPort3.SetValue(ipAddress.Port);
 					break;
 				case 5: // Route stream #4
 					chbEnable4.Checked = isChecked;
 					evdariaIpAddress4.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort4.SetValue((decimal)(ipAddress.Port));
+					nudPort4.SetValue(ipAddress.Port);
 					break;
 				case 6: // Route stream #5
 					chbEnable5.Checked = isChecked;
 					evdariaIpAddress5.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort5.SetValue((decimal)(ipAddress.Port));
+					nudPort5.SetValue(ipAddress.Port);
 					break;
 				case 7: // Route stream #6
 					chbEnable6.Checked = isChecked;
 					evdariaIpAddress6.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort6.SetValue((decimal)(ipAddress.Port));
+					nudPort6.SetValue(ipAddress.Port);
 					break;
 				case 8: // Route stream #7
 					chbEnable7.Checked = isChecked;
 					evdariaIpAddress7.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort7.SetValue((decimal)(ipAddress.Port));
+					nudPort7.SetValue(ipAddress.Port);
 					break;
 				case 9: // Route stream #8
 					chbEnable8.Checked = isChecked;
 					evdariaIpAddress8.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort8.SetValue((decimal)(ipAddress.Port));
+					nudPort8.SetValue(ipAddress.Port);
 					break;
 				case 10: // Route stream #9
 					chbEnable9.Checked = isChecked;
 					evdariaIpAddress9.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort9.SetValue((decimal)(ipAddress.Port));
+					nudPort9.SetValue(ipAddress.Port);
 					break;
 				case 11: // Route stream #10
 					chbEnable10.Checked = isChecked;
 					evdariaIpAddress10.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort10.SetValue((decimal)(ipAddress.Port));
+					nudPort10.SetValue(ipAddress.Port);
 					break;
 				case 12: // Route stream #11
 					chbEnable11.Checked = isChecked;
 					evdariaIpAddress11.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort11.SetValue((decimal)(ipAddress.Port));
+					nudPort11.SetValue(ipAddress.Port);
 					break;
 				case 13: // Route stream #12
 					chbEnable12.Checked = isChecked;
 					evdariaIpAddress12.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort12.SetValue((decimal)(ipAddress.Port));
+					nudPort12.SetValue(ipAddress.Port);
 					break;
 				case 14: // Route stream #13
 					chbEnable13.Checked = isChecked;
 					evdariaIpAddress13.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort13.SetValue((decimal)(ipAddress.Port));
+					nudPort13.SetValue(ipAddress.Port);
 					break;
 				case 15: // Route stream #14
 					chbEnable14.Checked = isChecked;
 					evdariaIpAddress14.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort14.SetValue((decimal)(ipAddress.Port));
+					nudPort14.SetValue(ipAddress.Port);
 					break;
 				case 16: // Route stream #15
 					chbEnable15.Checked = isChecked;
 					evdariaIpAddress15.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort15.SetValue((decimal)(ipAddress.Port));
+					nudPort15.SetValue(ipAddress.Port);
 					break;
 				case 17: // Route stream #16
 					chbEnable16.Checked = isChecked;
 					evdariaIpAddress16.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort16.SetValue((decimal)(ipAddress.Port));
+					nudPort16.SetValue(ipAddress.Port);
 					break;
 				case 18: // Route stream #17
 					chbEnable17.Checked = isChecked;
 					evdariaIpAddress17.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort17.SetValue((decimal)(ipAddress.Port));
+					nudPort17.SetValue(ipAddress.Port);
 					break;
 				case 19: // Route stream #18
 					chbEnable18.Checked = isChecked;
 					evdariaIpAddress18.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort18.SetValue((decimal)(ipAddress.Port));
+					nudPort18.SetValue(ipAddress.Port);
 					break;
 				case 20: // Route stream #19
 					chbEnable19.Checked = isChecked;
 					evdariaIpAddress19.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort19.SetValue((decimal)(ipAddress.Port));
+					nudPort19.SetValue(ipAddress.Port);
 					break;
 				case 21: // Route stream #20
 					chbEnable20.Checked = isChecked;
 					evdariaIpAddress20.SetIpAddress(ipAddress.Ip[0], ipAddress.Ip[1], ipAddress.Ip[2], ipAddress.Ip[3]);
-					nudPort20.SetValue((decimal)(ipAddress.Port));
+					nudPort20.SetValue(ipAddress.Port);
 					break;
 			}
 		}
@@ -2952,13 +2928,13 @@ namespace Atsc3Controls
 		// IP Port Number selection
 		void OnIpPortChanged(object sender, ValueChangedEventArgs e)
 		{
-			const decimal tmp_minIpPort = (decimal)0;
-			const decimal tmp_maxIpPort = (decimal)65535;
+			const decimal minIpPort = 0;
+			const decimal maxIpPort = 65535;
 			decimal value = (decimal)e.Value;
 
 			// Values outside 0..65535 are refused, which keeps them within the ushort range used
 			// by GetIp.
-			if ((value < tmp_minIpPort) || (value > tmp_maxIpPort))
+			if ((value < minIpPort) || (value > maxIpPort))
 				e.Accepted = false;
 			else
 				e.Accepted = true;

@@ -77,7 +77,7 @@ namespace Atsc3Controls
             TreeListViewColumn columnMISOTXIdx;
             TreeListViewColumn columnMISOTXIdx2;
             TreeListViewColumn columnMIMOMode;
-            TreeListViewColumn columnNotUsed11;
+            TreeListViewColumn column;
             TreeListViewColumn columnNotUsed13;
             TreeListViewColumn columnNotUsed14;
             TreeListViewColumn columnNotUsed15;
@@ -120,19 +120,19 @@ namespace Atsc3Controls
                 // Every column shares one format style and uses the same color style for normal,
                 // selected and hover. Columns therefore look identical until a row's own color
                 // styles override them.
-                columnNotUsed11 = new TreeListViewColumn();
-                columnNotUsed11.StyleFromParent = false;
-                columnNotUsed11.FooterText = "";
+                column = new TreeListViewColumn();
+                column.StyleFromParent = false;
+                column.FooterText = "";
                 columnformatStyle = new ListColumnFormatStyle();
                 columnformatStyle.HeaderTextAlign = ContentAlignment.MiddleCenter;
                 columnformatStyle.ContentAlign = HorizontalAlignment.Center;
-                columnNotUsed11.FormatStyle = columnformatStyle;
+                column.FormatStyle = columnformatStyle;
                 columnNormalColorStyle = new ListColumnColorStyle();
                 columnNormalColorStyle.BackColor = BackGroundColor;
-                columnNotUsed11.NormalStyle = columnNormalColorStyle;
-                columnNotUsed11.SelectedStyle = columnNormalColorStyle;
-                columnNotUsed11.HoverStyle = columnNormalColorStyle;
-                treeListView1.Columns.Add(columnNotUsed11);
+                column.NormalStyle = columnNormalColorStyle;
+                column.SelectedStyle = columnNormalColorStyle;
+                column.HoverStyle = columnNormalColorStyle;
+                treeListView1.Columns.Add(column);
                 i -= 1;
             } while (i > 0);
 
@@ -457,11 +457,11 @@ namespace Atsc3Controls
                 // disposed. An empty grid skips the loop.
                 do
                 {
-                    TreeListViewNode Parent = treeListView1.Nodes[0];
+                    TreeListViewNode row = treeListView1.Nodes[0];
                     treeListView1.Nodes.RemoveAt(0);
-                    if (Parent != null)
+                    if (row != null)
                     {
-                        Parent.Dispose();
+                        row.Dispose();
                     }
                 } while (treeListView1.Nodes.Count > 0);
             }
@@ -726,11 +726,11 @@ namespace Atsc3Controls
                 {
                     do
                     {
-                        TreeListViewNode Parent = treeListView1.Nodes[0];
+                        TreeListViewNode row = treeListView1.Nodes[0];
                         treeListView1.Nodes.RemoveAt(0);
-                        if (Parent != null)
+                        if (row != null)
                         {
-                            Parent.Dispose();
+                            row.Dispose();
                         }
                     } while (treeListView1.Nodes.Count > 0);
                 }

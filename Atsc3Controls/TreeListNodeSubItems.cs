@@ -209,7 +209,7 @@ namespace Atsc3Controls
             // Decimal.ToInt32 truncates toward zero, so a fractional value such as 2.7 reads back
             // as 2.
             get { return Decimal.ToInt32(this.Value); }
-            set { decimal val = (decimal)value; this.Value = val; }
+            set { this.Value = value; }
         }
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace Atsc3Controls
             m_MaxValue = maxVal;
             m_DecToText1 = decToText1;
             m_DecToText2 = decToText2;
-            Init(parent, (decimal)stepVal, (decimal)stepVal, false, (decimal)minVal, (decimal)maxVal, (decimal)initVal, 1, new EvdariaNumUpDown.TextToDecConvertor(TextToDecimal), new EvdariaNumUpDown.DecToTextConvertor(DecimalToText), width, toolTipTxt);
+            Init(parent, stepVal, stepVal, false, minVal, maxVal, initVal, 1, new EvdariaNumUpDown.TextToDecConvertor(TextToDecimal), new EvdariaNumUpDown.DecToTextConvertor(DecimalToText), width, toolTipTxt);
         }
 
         public EvdariaSubItemUpDownNum(LidorSystems.IntegralUI.Lists.TreeListViewNode parent, int initVal, int minVal, int maxVal, int width, string toolTipTxt, EvdariaNumUpDown.DecToTextConvertor decToText)
@@ -233,7 +233,7 @@ namespace Atsc3Controls
             m_MaxValue = maxVal;
             m_DecToText1 = decToText;
             m_DecToText2 = null;
-            Init(parent, (decimal)stepVal, (decimal)stepVal, false, (decimal)minVal, (decimal)maxVal, (decimal)initVal, 1, new EvdariaNumUpDown.TextToDecConvertor(TextToDecimal), new EvdariaNumUpDown.DecToTextConvertor(DecimalToText), width, toolTipTxt);
+            Init(parent, stepVal, stepVal, false, minVal, maxVal, initVal, 1, new EvdariaNumUpDown.TextToDecConvertor(TextToDecimal), new EvdariaNumUpDown.DecToTextConvertor(DecimalToText), width, toolTipTxt);
         }
 
         public EvdariaSubItemUpDownNum(LidorSystems.IntegralUI.Lists.TreeListViewNode parent, int initVal, int minVal, int maxVal, int width, string toolTipTxt)
@@ -243,7 +243,7 @@ namespace Atsc3Controls
             m_MaxValue = maxVal;
             m_DecToText1 = null;
             m_DecToText2 = null;
-            Init(parent, (decimal)stepVal, (decimal)stepVal, false, (decimal)minVal, (decimal)maxVal, (decimal)initVal, 1, new EvdariaNumUpDown.TextToDecConvertor(TextToDecimal), new EvdariaNumUpDown.DecToTextConvertor(DecimalToText), width, toolTipTxt);
+            Init(parent, stepVal, stepVal, false, minVal, maxVal, initVal, 1, new EvdariaNumUpDown.TextToDecConvertor(TextToDecimal), new EvdariaNumUpDown.DecToTextConvertor(DecimalToText), width, toolTipTxt);
         }
 
         private bool DecimalToText(decimal dec, ref string txt)
@@ -294,7 +294,7 @@ namespace Atsc3Controls
         public double Level
         {
             get { return Decimal.ToDouble(this.Value); }
-            set { decimal val = new decimal(value); this.Value = val; }
+            set { this.Value = new decimal(value); }
         }
 
         public EvdariaSubItemUpDownDouble(LidorSystems.IntegralUI.Lists.TreeListViewNode parent, double initVal, double minVal, double maxVal, int width, string toolTipTxt)
