@@ -143,7 +143,7 @@ namespace Atsc3Config {
             sfPars.m_NumOfdmSymbols = uA3Pars->m_NumOfdmSymbols;
             sfPars.m_FreqInterleaver = uA3Pars->m_FreqInterleaver;
             sfPars.m_Plps = new List<TAtsc3PlpPars>();
-            int num = 0;
+            int plpIdx = 0;
             // The driver list is read through its raw begin pointer; the element count is the
             // pointer difference between end and begin, so an empty vector yields zero and the
             // loop body never runs.
@@ -156,16 +156,16 @@ namespace Atsc3Config {
                 do {
                     // Each PLP gets its own fresh object because the conversion writes into the
                     // passed instance; reusing one would make every list entry the same object.
-                    TAtsc3PlpPars tAtsc3PlpPars = new TAtsc3PlpPars(0);
+                    TAtsc3PlpPars plp = new TAtsc3PlpPars(0);
 
 
-                    TAtsc3PlpParsFromDtapi(tAtsc3PlpPars, plps + num);
-                    sfPars.m_Plps.Add(tAtsc3PlpPars);
+                    TAtsc3PlpParsFromDtapi(plp, plps + plpIdx);
+                    sfPars.m_Plps.Add(plp);
 
 
-                    num++;
+                    plpIdx++;
                 }
-                while (num < numPlps);
+                while (plpIdx < numPlps);
             }
         }
 
@@ -190,8 +190,8 @@ namespace Atsc3Config {
             uA3Pars->m_NumOfdmSymbols = sfPars.m_NumOfdmSymbols;
             uA3Pars->m_FreqInterleaver = sfPars.m_FreqInterleaver;
             uA3Pars->m_Plps.Resize(sfPars.m_Plps.Count);
-            for (int num = 0; num < sfPars.m_Plps.Count; num++)
-                TAtsc3PlpParsToDtapi(sfPars.m_Plps[num], uA3Pars->m_Plps._Myfirst + num);
+            for (int plpIdx = 0; plpIdx < sfPars.m_Plps.Count; plpIdx++)
+                TAtsc3PlpParsToDtapi(sfPars.m_Plps[plpIdx], uA3Pars->m_Plps._Myfirst + plpIdx);
         }
 
         /// <summary>
@@ -224,8 +224,8 @@ namespace Atsc3Config {
             uA3Pars->m_FrameLengthMode = (int)a3Pars.m_FrameLengthMode;
             uA3Pars->m_FrameLength = a3Pars.m_FrameLength;
             uA3Pars->m_Subframes.Resize(a3Pars.m_Subframes.Count);
-            for (int num = 0; num < a3Pars.m_Subframes.Count; num++)
-                TAtsc3SubframeParsToDtapi(a3Pars.m_Subframes[num], uA3Pars->m_Subframes._Myfirst + num);
+            for (int sfIdx = 0; sfIdx < a3Pars.m_Subframes.Count; sfIdx++)
+                TAtsc3SubframeParsToDtapi(a3Pars.m_Subframes[sfIdx], uA3Pars->m_Subframes._Myfirst + sfIdx);
         }
 
         /// <summary>
@@ -259,7 +259,7 @@ namespace Atsc3Config {
             a3Pars.m_FrameLengthMode = (tFrameLengthMode)uA3Pars->m_FrameLengthMode;
             a3Pars.m_FrameLength = uA3Pars->m_FrameLength;
             a3Pars.m_Subframes = new List<TAtsc3SubframePars>();
-            int num = 0;
+            int sfIdx = 0;
             Dtapi.DtAtsc3SubframePars* subframes = uA3Pars->m_Subframes._Myfirst;
             // Same begin/end pointer arithmetic as the PLP list; a count of zero leaves the model
             // with an empty subframe list.
@@ -267,16 +267,16 @@ namespace Atsc3Config {
 
             if (0 < numSubframes) {
                 do {
-                    TAtsc3SubframePars tAtsc3SubframePars = new TAtsc3SubframePars();
+                    TAtsc3SubframePars subframe = new TAtsc3SubframePars();
 
 
-                    TAtsc3SubframeParsFromDtapi(tAtsc3SubframePars, subframes + num);
-                    a3Pars.m_Subframes.Add(tAtsc3SubframePars);
+                    TAtsc3SubframeParsFromDtapi(subframe, subframes + sfIdx);
+                    a3Pars.m_Subframes.Add(subframe);
 
 
-                    num++;
+                    sfIdx++;
                 }
-                while (num < numSubframes);
+                while (sfIdx < numSubframes);
             }
         }
     }
@@ -302,11 +302,9 @@ namespace Atsc3Xpress {
         private static bool _m_HideGui;
 
         public static bool ExitOnStop {
-            [return: MarshalAs(UnmanagedType.U1)]
             get {
                 return _m_ExitOnStop;
             }
-            [param: MarshalAs(UnmanagedType.U1)]
             set {
                 _m_ExitOnStop = value;
             }
@@ -340,22 +338,18 @@ namespace Atsc3Xpress {
         }
 
         public static bool StopGeneration {
-            [return: MarshalAs(UnmanagedType.U1)]
             get {
                 return _m_StopGeneration;
             }
-            [param: MarshalAs(UnmanagedType.U1)]
             set {
                 _m_StopGeneration = value;
             }
         }
 
         public static bool HideGui {
-            [return: MarshalAs(UnmanagedType.U1)]
             get {
                 return _m_HideGui;
             }
-            [param: MarshalAs(UnmanagedType.U1)]
             set {
                 _m_HideGui = value;
             }
@@ -365,31 +359,29 @@ namespace Atsc3Xpress {
         /// Returns false when usage was shown (help or a bad argument) and true otherwise; null or
         /// empty args leave every option at its reset value and return true.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
         public static bool ParseStartUpParams(string[] args) {
             // All options are reset before parsing, so a later call never keeps values from an
             // earlier one.
-            string str = "";
-            _m_ConfigFile = str;
-            _m_ConvertToXmlFile = str;
-            _m_ConvertFromXmlFile = str;
+            _m_ConfigFile = "";
+            _m_ConvertToXmlFile = "";
+            _m_ConvertFromXmlFile = "";
             _m_StopGeneration = false;
             _m_ExitOnStop = false;
             _m_HideGui = false;
             if (args != null && args.Length != 0) {
 
                 try {
-                    int num = 0;
+                    int argIdx = 0;
 
 
                     while (true) {
-                        if (num >= args.Length) {
+                        if (argIdx >= args.Length) {
 
 
                             break;
                         }
                         // Help ends parsing immediately, so options after it are ignored.
-                        if (args[num] == "h" || args[num] == "-h" || args[num] == "?" || args[num] == "-?") {
+                        if (args[argIdx] == "h" || args[argIdx] == "-h" || args[argIdx] == "?" || args[argIdx] == "-?") {
 
 
                             ShowUsage(false, "");
@@ -398,59 +390,53 @@ namespace Atsc3Xpress {
 
                         // Options taking a file name consume the next argument; if none is left,
                         // the exception is caught below and shown as an error.
-                        if (args[num] == "-f") {
-                            num++;
-                            if (num >= args.Length)
+                        if (args[argIdx] == "-f") {
+                            argIdx++;
+                            if (argIdx >= args.Length)
                                 throw new ApplicationException("Filename is missing.");
 
 
-                            string configFile = args[num];
-                            _m_ConfigFile = configFile;
+                            _m_ConfigFile = args[argIdx];
                             // Starting from a file with -f sets exit-on-stop, while -cfs loads the
                             // same field but clears it; when both appear the last one wins.
                             _m_ExitOnStop = true;
                         }
-                        else if (args[num] == "-cfs") {
-                            num++;
-                            if (num >= args.Length)
+                        else if (args[argIdx] == "-cfs") {
+                            argIdx++;
+                            if (argIdx >= args.Length)
                                 throw new ApplicationException("Filename is missing.");
 
 
-                            string empty = args[num];
-                            _m_ConfigFile = empty;
+                            _m_ConfigFile = args[argIdx];
 
                             _m_ExitOnStop = false;
                         }
-                        else if (args[num] == "-cfx") {
-                            num++;
-                            if (num >= args.Length)
+                        else if (args[argIdx] == "-cfx") {
+                            argIdx++;
+                            if (argIdx >= args.Length)
                                 throw new ApplicationException("Filename is missing.");
 
 
-                            string convertFromXmlFile = args[num];
-
-                            _m_ConvertFromXmlFile = convertFromXmlFile;
+                            _m_ConvertFromXmlFile = args[argIdx];
                         }
-                        else if (args[num] == "-cfa") {
-                            num++;
-                            if (num >= args.Length)
+                        else if (args[argIdx] == "-cfa") {
+                            argIdx++;
+                            if (argIdx >= args.Length)
                                 throw new ApplicationException("Filename is missing.");
 
 
-                            string convertToXmlFile = args[num];
-
-                            _m_ConvertToXmlFile = convertToXmlFile;
-                        } else if (args[num] == "-nogui")
+                            _m_ConvertToXmlFile = args[argIdx];
+                        } else if (args[argIdx] == "-nogui")
                             _m_HideGui = true;
                            else {
                                // Any argument not matched above, including a file name given
                                // without its option, is rejected here.
-                               if (!(args[num] == "-stop"))
+                               if (!(args[argIdx] == "-stop"))
                                    throw new ApplicationException("Unsupported commandline argument.");
                                _m_StopGeneration = true;
                            }
 
-                        num++;
+                        argIdx++;
                     }
                     return true;
                 } catch (Exception ex) {
@@ -465,7 +451,7 @@ namespace Atsc3Xpress {
         /// The error flag only picks the caption and icon of the message box; the message text is
         /// placed before the usage lines.
         /// </summary>
-        private static void ShowUsage([MarshalAs(UnmanagedType.U1)] bool error, string message) {
+        private static void ShowUsage(bool error, string message) {
             string text = message + "\nUsage:\n";
 
             text = text + "  Atsc3Xpress [-f config_file] | [-cfs config_file] | [-stop] | [-cfa config_file] | [-cfx xml_file]\n";

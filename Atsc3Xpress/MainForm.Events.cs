@@ -18,15 +18,15 @@ namespace Atsc3Xpress
         {
             // The control reports the frame length as a Decimal, so it is converted to an int
             // first and then checked against the accepted range.
-            var num = Decimal.ToInt32((Decimal)e.Value);
+            var frameLengthMs = Decimal.ToInt32((Decimal)e.Value);
             // Values outside 50..5000 leave e.Accepted unset, so the control refuses the edit and
             // the stored setting stays as it was.
-            if (num >= 50 && num <= 5000)
+            if (frameLengthMs >= 50 && frameLengthMs <= 5000)
             {
                 var settings = GetCurrentAtsc3Settings();
                 // Integer division stores a fifth of the entered value, truncating. For example,
                 // 1000 is stored as 200, and 52 is stored as 10.
-                settings.m_FrameLength = num / 5;
+                settings.m_FrameLength = frameLengthMs / 5;
                 ValidateSettings(settings, GetOutputSettings());
                 e.Accepted = true;
             }
@@ -49,10 +49,10 @@ namespace Atsc3Xpress
             ShowCmTabs(Module1.IsCmLicensed());
 
             var hasTimeInfo = (a3Pars.m_TimeInfoFlag != tTimeInfoFlag.TIME_INFO_OFF);
-            var hasPcapFileInput = (a3Pars.m_TimeInfoMode != tTimeInfoMode.TIME_INFO_MODE_OFF);
-            // Reset-on-wrap only has an effect when time info is on and its input comes from a
-            // PCAP file, so the checkbox is enabled only in that case.
-            chbResetTimeOnFileWrap.Enabled = hasTimeInfo && hasPcapFileInput && UsesPcapFileInput(a3Pars);
+            var usesStartTime = (a3Pars.m_TimeInfoMode != tTimeInfoMode.TIME_INFO_MODE_OFF);
+            // Reset-on-wrap only has an effect when time info starts at a set time and its input
+            // comes from a PCAP file, so the checkbox is enabled only in that case.
+            chbResetTimeOnFileWrap.Enabled = hasTimeInfo && usesStartTime && UsesPcapFileInput(a3Pars);
             // This keeps the form reachable until the end of the handler.
             GC.KeepAlive(this);
         }
@@ -269,8 +269,7 @@ namespace Atsc3Xpress
                     tlProgress.Text = "0%";
                     tsProgressBarIq.Visible = true;
 
-                    var time = DateTime.Now;
-                    m_StartTime = time;
+                    m_StartTime = DateTime.Now;
                     tbTotTime.Text = "00:00:00";
                     lbTotTime.Visible = false;
                     tbTotTime.Visible = false;                    
@@ -289,8 +288,7 @@ namespace Atsc3Xpress
                     tlProgress.Text = "0%";                    
                     tsProgressBarIq.Visible = false;
 
-                    var now = DateTime.Now;
-                    m_StartTime = now;
+                    m_StartTime = DateTime.Now;
                     tbTotTime.Text = "00:00:00";
                     lbTotTime.Visible = true;
                     tbTotTime.Visible = true;
@@ -866,8 +864,7 @@ namespace Atsc3Xpress
                 // us, shown as "15.0 ms".
                 if (timeInUs < 995)      // 995 us == 1 ms
                 {
-                    var time = timeInUs;
-                    txt = time.ToString("##0") + " us; ";
+                    txt = timeInUs.ToString("##0") + " us; ";
                 }
                 else if (timeInUs < 9995) // 9995 us == 10 ms
                 {
@@ -901,7 +898,7 @@ namespace Atsc3Xpress
                 }
                 txt += "\n";    // Line feed
 
-                double nBytes;
+                double kBytes;
                 if (outPars.IsHwOut == false)
                 {
                     var nBytesPerSample = (double)GetBytesPerSample(outPars.IqFormat);
@@ -909,57 +906,53 @@ namespace Atsc3Xpress
                     // The result is in KB: bytes / 1024, plus 0.5 so the formatting rounds. For
                     // example, 1,000,000 samples × 8 bytes × 10 frames is 78,125.5 KB, about 76.3
                     // MByte.
-                    nBytes = dTotalSamples * nBytesPerSample / 1024 + 0.5;
+                    kBytes = dTotalSamples * nBytesPerSample / 1024 + 0.5;
                 }
                 else
                 {
                     // Hardware output writes no file, so -1 makes the label show "Unknown size".
-                    nBytes = -1;
+                    kBytes = -1;
                 }
 
-                if (nBytes >= 0)
+                if (kBytes >= 0)
                 {
-                    if (nBytes < 995)      // 995 == 1 kB
+                    if (kBytes < 995)      // 995 == 1 kB
                     {
-                        var n = nBytes;
-                        txt += n.ToString("##0") + " KByte ";
+                        txt += kBytes.ToString("##0") + " KByte ";
 
                     }
                     else
                     {
-                        // Despite its name, this value is in MB, because nBytes is already in KB.
-                        var kBytes = nBytes / 1024;   // Should be !! not 1000 !!
-                        if (kBytes < 9.995)  // 9.995 MByte
+                        var mBytes = kBytes / 1024;   // Should be !! not 1000 !!
+                        if (mBytes < 9.995)  // 9.995 MByte
                         {
-                            txt += kBytes.ToString("0.00") + " MByte ";
+                            txt += mBytes.ToString("0.00") + " MByte ";
                         }
-                        else if (kBytes < 99.95) // 99.95 MB
+                        else if (mBytes < 99.95) // 99.95 MB
                         {
-                            txt += kBytes.ToString("#0.0") + " MByte; ";
+                            txt += mBytes.ToString("#0.0") + " MByte; ";
                         }
-                        else if (kBytes < 999.5) // 999.5 MB
+                        else if (mBytes < 999.5) // 999.5 MB
                         {
-                            txt += kBytes.ToString("##0") + " MByte ";
+                            txt += mBytes.ToString("##0") + " MByte ";
                         }
                         else
                         {
-                            // This value is in GB.
-                            var mBytes = nBytes / (1024 * 1024);
-                            if (mBytes < 9.995)  // 9.995 GByte
+                            var gBytes = kBytes / (1024 * 1024);
+                            if (gBytes < 9.995)  // 9.995 GByte
                             {
-                                txt += mBytes.ToString("0.00") + " GByte ";
+                                txt += gBytes.ToString("0.00") + " GByte ";
                             }
-                            else if (mBytes < 99.95)  // 99.95 GByte
+                            else if (gBytes < 99.95)  // 99.95 GByte
                             {
-                                txt += mBytes.ToString("#0.0") + " GByte";
+                                txt += gBytes.ToString("#0.0") + " GByte";
                             }
-                            else if (mBytes < 999.5) // 999.5 GByte
+                            else if (gBytes < 999.5) // 999.5 GByte
                             {
-                                txt += mBytes.ToString("##0.0") + " GByte";
+                                txt += gBytes.ToString("##0.0") + " GByte";
                             }
                             else
                             {
-                                var gBytes = mBytes;
                                 txt += gBytes.ToString("###,##0") + " GByte";
                             }
                         }
@@ -1024,7 +1017,7 @@ namespace Atsc3Xpress
             // so. When idle, the label is left unchanged.
             if (m_GeneratorState != GenState.Idle)
             {
-                toolStripStatusLabel1.Font = new Font("Tahoma", (float)8.25, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+                toolStripStatusLabel1.Font = new Font("Tahoma", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
                 toolStripStatusLabel1.ForeColor = Color.Red;
                 toolStripStatusLabel1.Text = "Generation busy." + " Current parameter changes don't have any effect!";
                 return;
@@ -1034,8 +1027,8 @@ namespace Atsc3Xpress
         private bool CheckTimeInfo(TAtsc3Pars a3Pars, ref string errStr)
         {
             var timeInfoInUse = (a3Pars.m_TimeInfoFlag != tTimeInfoFlag.TIME_INFO_OFF);
-            var pcapInUse = (a3Pars.m_TimeInfoMode != tTimeInfoMode.TIME_INFO_MODE_OFF);
-            if (timeInfoInUse && pcapInUse)
+            var startTimeInUse = (a3Pars.m_TimeInfoMode != tTimeInfoMode.TIME_INFO_MODE_OFF);
+            if (timeInfoInUse && startTimeInUse)
             {
                 // Time Info start times are valid only from 1970-01-01 inclusive.
                 var startDate = new DateTime(1970, 1, 1);

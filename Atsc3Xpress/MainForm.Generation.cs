@@ -350,7 +350,7 @@ namespace Atsc3Xpress
                 if (tsButtonGenerate.Enabled == true)
                 {
                     TOutputPars outpPars = GetOutputSettings();
-                    bool indeterminate = false;
+                    bool showsProgress = false;
                     // IQ file formats show a percentage progress bar. RF and ASI output run
                     // without a fixed end, so elapsed time is shown instead. Other formats leave
                     // the state unchanged and fall through to the elapsed-time display.
@@ -359,7 +359,7 @@ namespace Atsc3Xpress
                         case tIqFormat.IQ_DISK_DATA_F32_CPX_COMPR:
                         case tIqFormat.IQ_DISK_DATA_F64_CPX_COMPR:
                             m_GeneratorState = GenState.IqGen;
-                            indeterminate = true;
+                            showsProgress = true;
                             tsProgressBarIq.Value = 0;
                             tlProgress.Visible = true;
                             tlProgress.Text = "0%";
@@ -373,11 +373,11 @@ namespace Atsc3Xpress
                         case tIqFormat.IQ_OUTPUT_RF:
                         case tIqFormat.IQ_OUTPUT_ASI_188:
                             m_GeneratorState = GenState.RfGen;
-                            indeterminate = false;
+                            showsProgress = false;
                             break;
                     }
                     // Show the elapsed time instead of the progress
-                    if (!indeterminate)
+                    if (!showsProgress)
                     {
                         tlProgress.Visible = false;
                         tlProgress.Text = "0%";
